@@ -198,7 +198,7 @@ namespace ProjectMaster
 			}
 			catch{}
 			mainform.savefile(prfiln, "");
-			mainform.log.logi(0, "Define !SyncMaster " + profile.Text + " profile");
+			mainform.log.LogInfo(0, "Define !SyncMaster " + profile.Text + " profile");
 		}
 
 		private void btnstart_Click(object sender, EventArgs e)
@@ -207,7 +207,7 @@ namespace ProjectMaster
 			if (profile.Text == "") return;
 			profname = profile.Text;
 			mainform.savefile(syncpath  + "\\external\\" + profile.Text + ".project", "");
-			mainform.log.logi(0, "Start !SyncMaster " + profname + " transfer");
+			mainform.log.LogInfo(0, "Start !SyncMaster " + profname + " transfer");
 		}
 
 		private void btnclose_Click(object sender, EventArgs e)

@@ -62,6 +62,8 @@ public void Bind(bool m)
 		dpx=mainform.mform.dpx;
 		vssync=mainform.mform.vssync;
 		hssync=mainform.mform.hssync;
+		vssync.Scroll+=new ScrollEventHandler(vssync_scroll);
+		hssync.Scroll+=new ScrollEventHandler(hssync_scroll);
 	}
 	else
 	{
@@ -69,7 +71,7 @@ public void Bind(bool m)
 		graphview=mainform.repform.graphview;
 		graph=mainform.repform.graph;
 		graphhdr=mainform.repform.graphhdr;
-		ghdr=mainform.repform.ghdr;
+		ghdr=mainform.repform.graphHeader;
 		dtpstart=mainform.repform.dtpstart;
 		dtpend=mainform.repform.dtpend;
 		unit=mainform.repform.unit;

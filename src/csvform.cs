@@ -52,7 +52,7 @@ namespace ProjectMaster
             {
                 String strtr = mainform.putcsv(csvview, "");
                 mainform.savefile(fpath, strtr);
-                mainform.log.logi(0, "Export Contacts to " + fpath);
+                mainform.log.LogInfo(0, "Export Contacts to " + fpath);
                 // Disabling Save marks the export as written, so FormClosing will not prompt a
                 // second time.
                 btnmerge.Enabled = false;

@@ -588,7 +588,7 @@ namespace ProjectMaster
             }
             // Logged on every path that reaches here, including failures and runs that only
             // import.
-            mainform.log.logi(0, "Save new CSV cross-reference table to " + xrefname.Text);
+            mainform.log.LogInfo(0, "Save new CSV cross-reference table to " + xrefname.Text);
         }
 
         private void btnok_Click(object sender, EventArgs e)
@@ -693,13 +693,13 @@ namespace ProjectMaster
                     {
                         // Deletes only after confirmation. The entry stays in the name box.
                         File.Delete(pname);
-                        mainform.log.logi(0, "Delete " + xrefname.Text + " CSV cross reference table");
+                        mainform.log.LogInfo(0, "Delete " + xrefname.Text + " CSV cross reference table");
                     }
                 }
             }
             catch (Exception me)
             {
-                mainform.log.logi(0, me.Message);
+                mainform.log.LogInfo(0, me.Message);
             }
        }
 

@@ -202,7 +202,7 @@ namespace ProjectMaster {
 			// On rejected settings the dialog stays open.
 			if (getparam()) {
 				printer.Print();
-				mainform.log.logd(0, "Print " + title.Text);
+				mainform.log.LogDebug(0, "Print " + title.Text);
 				Close();
 			}
 		}

@@ -296,7 +296,7 @@ namespace ProjectMaster {
             if (info.Length >= Environment.NewLine.Length)
                 info = info.Substring(0, info.Length - Environment.NewLine.Length);
             mainform.savefile(mainform.datapath + "\\" + name, info);
-            mainform.log.logi(0, "Save " + name + " setup");
+            mainform.log.LogInfo(0, "Save " + name + " setup");
         }
         private void saveperm() {
             string info  = "";
@@ -305,7 +305,7 @@ namespace ProjectMaster {
                 info = info + lvi.Text + ',' + lvi.SubItems[1].Text + Environment.NewLine;
             }
             mainform.savefile(ppath + "\\_permission", info.Length >= Environment.NewLine.Length ? info.Substring(0, info.Length - Environment.NewLine.Length) : info);
-            mainform.log.logi(0, "Save permission setup");
+            mainform.log.LogInfo(0, "Save permission setup");
         }
         private void svrbrowser_Click(object sender, System.EventArgs e) {
             fbdsvr.RootFolder = Environment.SpecialFolder.MyComputer;

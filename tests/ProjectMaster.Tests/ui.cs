@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ProjectMaster.Tests
+{
+    /// <summary>
+    /// Helpers for driving the forms: a fresh data folder with the main window started on it,
+    /// calls of their event handlers, and an answer for each message box that shows.
+    /// </summary>
+    static class ui
+    {
+        public static string home;
+        public static string messages = "";
+        public static DialogResult answer = DialogResult.Yes;
+        static Timer closer;
+
+        /// <summary>
+        /// A new, empty data folder (ProjectMaster under a temporary ~/.config) for the next start.
+        /// </summary>
+        public static void fresh()
+        {
+            if (mainform.mform != null) mainform.mform.Dispose();
+            if (mainform.log != null) foreach (FileStream fs in mainform.log.logfs) if (fs != null) fs.Close();
+            home = Path.Combine(Path.GetTempPath(), "pmtest" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+            mainform.projects.Clear();
+            mainform.curproject = "";
+            mainform.aliases = mainform.phases = null;
+            messages = "";
+            answer = DialogResult.Yes;
+            if (closer == null)
+            {
+                closer = new Timer();
+                closer.Interval = 50;
+                closer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            foreach (Control c in f.Controls) messages += c.Text + "\n";
+                            f.DialogResult = answer;
+                            break;
+                        }
+                };
+                closer.Start();
+            }
+            Directory.CreateDirectory(data("project"));
+        }
+
+        /// <summary>
+        /// Starts the main window on the data folder, as Program.Main does.
+        /// </summary>
+        public static mainform start()
+        {
+            return new mainform();
+        }
+
+        public static string data(string name)
+        {
+            return Path.Combine(home, "ProjectMaster", name);
+        }
+
+        /// <summary>
+        /// A project folder made by hand: _permission for login and the _project lines.
+        /// </summary>
+        public static string project(string name, string perm, params string[] lines)
+        {
+            string dir = data("project/" + name);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "/_permission", mainform.login + "," + perm);
+            File.WriteAllText(dir + "/_project", string.Join("\r\n", lines));
+            return dir;
+        }
+
+        public static object call(object o, string method, params object[] args)
+        {
+            Type t = o.GetType();
+            MethodInfo m = null;
+            for (; m == null && t != null; t = t.BaseType)
+                foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                    if (mi.Name == method && mi.GetParameters().Length == args.Length) { m = mi; break; }
+            return m.Invoke(o, args);
+        }
+
+        public static T get<T>(object o, string field)
+        {
+            Type t = o.GetType();
+            FieldInfo f = null;
+            for (; f == null && t != null; t = t.BaseType)
+                f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static);
+            return (T)f.GetValue(o);
+        }
+
+        public static void click(object o, string method)
+        {
+            call(o, method, o, EventArgs.Empty);
+        }
+    }
+}
