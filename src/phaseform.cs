@@ -81,10 +81,9 @@ namespace ProjectMaster
                     catch { sdate.Value = DateTime.Now; }
                     try { edate.Value = DateTime.Parse(item.SubItems[12].Text); }
                     catch { edate.Value = DateTime.Now; }
-                    // Days is the plain difference here, while typing a count into days sets the
-                    // end to start plus count minus one, so loading and retyping can differ by one
-                    // day.
-                    try { days.Text = (edate.Value - sdate.Value).Days.ToString(); }
+                    // Days counts the first day as day one, as typing a count into days does, so
+                    // loading it leaves the end date where it was.
+                    try { days.Text = ((edate.Value - sdate.Value).Days + 1).ToString(); }
                     catch { days.Text = ""; }
                 }
                 type.Text = item.SubItems[13].Text;
@@ -158,6 +157,18 @@ namespace ProjectMaster
             else
             {
                 item = mainform.pform.projectview.Items[pidx];
+                // Notes are stored in "<phase>.txt" in the project folder (the file the report
+                // opens), so renaming the phase moves that file.
+                string nf = mainform.notepath + "\\" + item.SubItems[0].Text.TrimStart() + ".txt";
+                try
+                {
+                    if (item.SubItems[0].Text.TrimStart() != phase.Text && File.Exists(nf))
+                        File.Move(nf, mainform.notepath + "\\" + phase.Text + ".txt");
+                }
+                catch (Exception ep)
+                {
+                    mainform.msge("Cannot move " + nf + " notes!\r\n" + ep.Message);
+                }
                 if (s == "") item.SubItems[0].Text = phase.Text;
                 else item.SubItems[0].Text = s + phase.Text;
                 item.SubItems[1].Text = mailfrom.Text;
@@ -196,22 +207,7 @@ namespace ProjectMaster
 
         private void phase_TextChanged(object sender, EventArgs e)
         {
-            // A negative index means the row is not in the list yet, so there is no notes file to
-            // rename.
-            if (pidx < 0) return;
             mod += "Phase Name,";
-            // Notes are stored in a file named "_" plus the row text, so renaming the phase moves
-            // that file. This runs on every keystroke and uses the list text, which is not updated
-            // until save.
-            string s = mainform.notepath + "\\_"+mainform.pform.projectview.Items[pidx].Text;
-            try
-            {
-                if (File.Exists(s)) File.Move(s, mainform.notepath + "\\_" + phase.Text);
-            }
-            catch (Exception ep)
-            {
-                mainform.msge("Cannot move " + s + " notes!\r\n" + ep.Message);
-            }
             btnsave.Enabled = true;
         }
 

@@ -411,8 +411,8 @@ namespace ProjectMaster {
                 mainform.msgqdel(projname.Text) != DialogResult.Yes)
                 return;
             Directory.Delete(d, true);
-            projname.Items.Remove(projname.Text);
             string nm = "local_" + projname.Text;
+            projname.Items.Remove(projname.Text);
             for (int i = 0; i < mainform.projects.Count; i++)
                 if (((mainform.ProjectInfo)mainform.projects[i]).name == nm) {
                     mainform.projects.Remove(mainform.projects[i]);
@@ -427,7 +427,8 @@ namespace ProjectMaster {
                 try{File.Delete(mainform.datapath+"\\_current");}
                 catch { }
                 clear();
-            } else projname.Text = mainform.curproject.Substring (6);
+            } else if (mainform.curproject.IndexOf ("local_") == 0) projname.Text = mainform.curproject.Substring (6);
+            else clear();
         }
         private void clear() {
             projectview.Items.Clear();

@@ -30,10 +30,13 @@ namespace ProjectMaster.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
             mainform.projects.Clear();
             mainform.curproject = "";
+            mainform.curperm = 'o';
+            mainform.pform = null;
             mainform.aliases = mainform.phases = null;
             messages = "";
             answer = DialogResult.Yes;
-            if (closer == null)
+            // The timer answers message boxes shown on this test's thread.
+            if (closer != null) closer.Dispose();
             {
                 closer = new Timer();
                 closer.Interval = 50;
@@ -50,6 +53,7 @@ namespace ProjectMaster.Tests
                 closer.Start();
             }
             Directory.CreateDirectory(data("project"));
+            Directory.CreateDirectory(data("template"));
         }
 
         /// <summary>

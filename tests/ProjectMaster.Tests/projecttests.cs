@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ProjectMaster.Tests
+{
+    public class projecttests
+    {
+        static projectform open(mainform m)
+        {
+            ui.click(m, "titmproject_Click");
+            return mainform.pform;
+        }
+
+
+        [Fact]
+        public void define_save_and_reload_a_project()
+        {
+            ui.fresh();
+            File.WriteAllText(ui.data("_aliases"), "team:a@b.org,c@d.org");
+            File.WriteAllText(ui.data("template/remind"), "[phase] of [project] ends in [days] days");
+            mainform m = ui.start();
+            projectform pf = open(m);
+            ComboBox projname = ui.get<ComboBox>(pf, "projname");
+            projname.Text = "Beta";
+            foreach (string[] ph in new string[][] {
+                new string[] { "Design", "Phase", "2026-03-01", "10" },
+                new string[] { "Build", "Milestone", "2026-03-11", "5" },
+                new string[] { "Test", "Milestone", "2026-03-16", "3" } })
+            {
+                mainform.phform = new phaseform(-1, true);
+                ui.get<TextBox>(mainform.phform, "phase").Text = ph[0];
+                ui.get<ComboBox>(mainform.phform, "type").Text = ph[1];
+                ui.get<DateTimePicker>(mainform.phform, "sdate").Value = DateTime.Parse(ph[2]);
+                ui.get<TextBox>(mainform.phform, "days").Text = ph[3];
+                ui.get<ComboBox>(mainform.phform, "mailto").Text = "team";
+                ui.get<ComboBox>(mainform.phform, "template").Text = "remind";
+                ui.get<TextBox>(mainform.phform, "reminddays").Text = "2";
+                Assert.True((bool)ui.call(mainform.phform, "saverec"));
+            }
+            // the day count sets the end: the first day is day one
+            Assert.Equal("2026-03-10", pf.projectview.Items[0].SubItems[12].Text);
+            Assert.Equal("   Build", pf.projectview.Items[1].Text);
+            // move Test above Build, then save
+            pf.projectview.Items[2].Selected = true;
+            ui.click(pf, "up_Click");
+            ui.call(pf, "saveproject");
+            string dir = ui.data("project/Beta");
+            Assert.Equal(mainform.login + ",Owner", File.ReadAllText(dir + "/_permission"));
+            string[] lines = File.ReadAllText(dir + "/_project").Split(new string[] { "\r\n" }, StringSplitOptions.None);
+            Assert.Equal(3, lines.Length);
+            Assert.Equal("0:Design,,team,,2,remind,,,,,,2026-03-01,2026-03-10,Phase", lines[0]);
+            Assert.StartsWith("0:Test,", lines[1]);
+            Assert.EndsWith(",2026-03-16,2026-03-18,Milestone", lines[1]);
+            Assert.Contains("local_Beta", m.projname.Items.Cast<object>().Select(o => o.ToString()));
+            // the main window shows it when chosen, and a reopened form loads it again
+            m.projname.SelectedItem = "local_Beta";
+            Assert.Equal(3, m.phaseview.Items.Count);
+            pf.Close();
+            pf = open(m);
+            ui.call(pf, "project_Load", pf, EventArgs.Empty);
+            Assert.Equal("Beta", ui.get<ComboBox>(pf, "projname").Text);
+            Assert.Equal(3, pf.projectview.Items.Count);
+            Assert.Equal("   Test", pf.projectview.Items[1].Text);
+            pf.Close();
+        }
+
+        [Fact]
+        public void permission_read_only_rename_delete_and_chart_rules()
+        {
+            ui.fresh();
+            string a = ui.project("Alpha", "Owner", "0:Design,,,,,,,,,,,2025-01-01,2026-02-04,Phase");
+            File.WriteAllText(a + "/Design.txt", "\"Date\",\"Notes\"");
+            string b = ui.project("Other", "Owner");
+            File.WriteAllText(b + "/_permission", "someone,Owner\r\n" + mainform.login + ",Read / Write");
+            string c = ui.project("Hidden", "Owner");
+            File.WriteAllText(c + "/_permission", "someone,Owner");
+            File.WriteAllText(ui.data("_current"), "local_Alpha");
+            mainform m = ui.start();
+            Assert.Equal('w', mainform.chkpermission(b));
+            Assert.Equal("", mainform.getpermission(c));
+            Assert.Null(mainform.getproj("local_Hidden"));
+            // a span of 400 days or more is charted in months at the Month px/day
+            Assert.Equal("Month", m.unit.Text);
+            Assert.Equal(mainform.dps[2].ToString(), m.dpx.Text);
+            Assert.Equal("N", m.phaseview.Items[0].SubItems[1].Text);
+
+            // renaming the phase moves its notes file
+            projectform pf = new projectform("");
+            mainform.pform = pf;
+            ui.get<ComboBox>(pf, "projname").Text = "Alpha";
+            ui.call(pf, "loadproject");
+            pf.projectview.Items[0].Selected = true;
+            mainform.phform = new phaseform(0, false, false);
+            ui.get<TextBox>(mainform.phform, "phase").Text = "Plan";
+            Assert.True((bool)ui.call(mainform.phform, "saverec"));
+            Assert.True(File.Exists(a + "/Plan.txt"));
+            Assert.Equal("2026-02-04", pf.projectview.Items[0].SubItems[12].Text);
+            Assert.False(File.Exists(a + "/Design.txt"), "notes not moved");
+
+            // deleting the current project removes its folder and the main window forgets it
+            ui.click(pf, "btnpdel_Click");
+            Assert.False(Directory.Exists(a), "project folder kept");
+            Assert.False(File.Exists(ui.data("_current")), "_current kept");
+            Assert.Null(mainform.getproj("local_Alpha"));
+            Assert.Equal(0, m.phaseview.Items.Count);
+            pf.Dispose();
+
+            // a read-only project can be viewed but not edited
+            mainform.curperm = 'r';
+            pf = new projectform("");
+            Assert.False(pf.btnsave.Enabled, "save enabled");
+            Assert.False(ui.get<Label>(pf, "btncadd").Enabled);
+            pf.Dispose();
+        }
+    }
+}
