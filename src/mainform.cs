@@ -449,7 +449,9 @@ namespace ProjectMaster
         public static void getprojects(ComboBox cb)
         {
             projects.Clear();
-            foreach (DirectoryInfo d in new DirectoryInfo(projpath).GetDirectories())
+            DirectoryInfo[] dirs = new DirectoryInfo(projpath).GetDirectories();
+            Array.Sort(dirs, (a, b) => String.Compare(a.Name, b.Name));
+            foreach (DirectoryInfo d in dirs)
                 addproject("local_" + d.Name, d.FullName);
             string[] imports = getfields(datapath + "\\_import", false);
             if (imports != null)

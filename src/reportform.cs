@@ -130,7 +130,7 @@ namespace ProjectMaster
 					if (phase == 1 || r[12].CompareTo(seldate.Text) >= 0) continue;
 						break;
 					case '6':
-					if (r[11].CompareTo(seldate.Text) > 0) continue;
+					if (r[11].CompareTo(seldate.Text) > 0 || r[12].CompareTo(seldate.Text) < 0) continue;
 						break;
 					case '7':
 					if (r[11].CompareTo(seldate.Text) < 0) continue;
@@ -386,6 +386,7 @@ namespace ProjectMaster
 			this.dpx.Name = "dpx";
 			this.dpx.Size = new Size(53, 20);
 			this.dpx.TabIndex = 86;
+			this.dpx.KeyDown += new KeyEventHandler(this.dpx_KeyDown);
 			// 
 			// seldate
 			// 

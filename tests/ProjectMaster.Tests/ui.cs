@@ -16,6 +16,10 @@ namespace ProjectMaster.Tests
         public static string home;
         public static string messages = "";
         public static DialogResult answer = DialogResult.Yes;
+        /// <summary>
+        /// Run once on the next modal form (other than a message box) that shows.
+        /// </summary>
+        public static Action<Form> dialog;
         static Timer closer;
 
         /// <summary>
@@ -35,6 +39,7 @@ namespace ProjectMaster.Tests
             mainform.aliases = mainform.phases = null;
             messages = "";
             answer = DialogResult.Yes;
+            dialog = null;
             // The timer answers message boxes shown on this test's thread.
             if (closer != null) closer.Dispose();
             {
@@ -42,13 +47,22 @@ namespace ProjectMaster.Tests
                 closer.Interval = 50;
                 closer.Tick += delegate
                 {
-                    foreach (Form f in Application.OpenForms)
-                        if (f.GetType().Name == "MessageBoxForm")
-                        {
-                            foreach (Control c in f.Controls) messages += c.Text + "\n";
-                            f.DialogResult = answer;
-                            break;
-                        }
+                    // the newest modal form is the one waiting for an answer
+                    Form f = null;
+                    foreach (Form o in Application.OpenForms) if (o.Modal && o.Visible) f = o;
+                    if (f == null) return;
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        foreach (Control c in f.Controls) messages += c.Text + "\n";
+                        f.DialogResult = answer;
+                    }
+                    else if (dialog != null)
+                    {
+                        Action<Form> d = dialog;
+                        dialog = null;
+                        // run after this tick, so a dialog it opens gets its own answer
+                        f.BeginInvoke(new MethodInvoker(() => d(f)));
+                    }
                 };
                 closer.Start();
             }
