@@ -91,7 +91,7 @@ namespace ProjectMaster
             {
                 if (ch.Width <= 0) continue;
                 g.DrawRectangle(Pens.Gray, x, y + hh - 25, ch.Width, 25);
-                g.DrawString(ch.Text, font, Brushes.Black, new RectangleF(x + 2, y + hh - 19, ch.Width - 2, 14));
+                cell(g, ch.Text, x, y + hh - 25, ch.Width);
                 x += ch.Width;
             }
             if (chdr != null) g.DrawImage(chdr, new Rectangle(lw, y, chdr.Width, hh), new Rectangle(0, 0, chdr.Width, hh), GraphicsUnit.Pixel);
@@ -107,7 +107,7 @@ namespace ProjectMaster
                     if (w <= 0) continue;
                     g.DrawRectangle(Pens.LightGray, x, y, w, 25);
                     if (i < item.SubItems.Count)
-                        g.DrawString(item.SubItems[i].Text, font, Brushes.Black, new RectangleF(x + 2, y + 6, w - 2, 14));
+                        cell(g, item.SubItems[i].Text, x, y, w);
                     x += w;
                 }
             }
@@ -115,6 +115,16 @@ namespace ProjectMaster
                 g.DrawImage(chart, new Rectangle(lw, top, chart.Width, (row - first) * 25),
                     new Rectangle(0, first * 25, chart.Width, (row - first) * 25), GraphicsUnit.Pixel);
             e.HasMorePages = row < mainlv.Items.Count;
+        }
+
+        /// <summary>
+        /// Text of one cell 25 high, cut at the cell's edge.
+        /// </summary>
+        private void cell(Graphics g, string text, int x, int y, int w)
+        {
+            g.SetClip(new Rectangle(x, y, w, 25));
+            g.DrawString(text, font, Brushes.Black, x + 2, y + 6);
+            g.ResetClip();
         }
     }
 }

@@ -123,33 +123,40 @@ namespace ProjectMaster.Tests
             Assert.Equal(new[] { "a \"b\"", "1,2\r\n3" }, cs.GetNextRow());
         }
 
+        static PreviewPageInfo[] pages(print p)
+        {
+            PreviewPrintController pc = new PreviewPrintController();
+            ui.get<PrintDocument>(p, "doc").PrintController = pc;
+            p.Print();
+            return pc.GetPreviewPageInfo();
+        }
+
         [Fact]
-        public void print_pages_rows_and_merged_chart()
+        public void print_pages_rows_with_their_text()
         {
             ListView lv = new ListView();
             lv.Columns.Add("Phase", 200);
             lv.Columns.Add("Hidden", 0);
-            for (int i = 0; i < 80; i++) lv.Items.Add(new ListViewItem(new[] { "row " + i, "x" }));
+            for (int c = 0; c < 10; c++) lv.Columns.Add("C" + c, 100);
+            for (int i = 0; i < 80; i++) lv.Items.Add(new ListViewItem(new[] { "row " + i, "x", "some text" }));
             print p = new print();
             p.PrintableListView();
             p.Title = "Rows";
             p.mainlv = lv;
-            PrintDocument doc = ui.get<PrintDocument>(p, "doc");
-            PreviewPrintController pc = new PreviewPrintController();
-            doc.PrintController = pc;
-            p.Print();
-            PreviewPageInfo[] pages = pc.GetPreviewPageInfo();
-            Assert.True(pages.Length >= 2);
-            Bitmap page = (Bitmap)pages[0].Image;
-            Assert.True(dark(page) > 0);
-            // at half size the rows take fewer pages; turned, more; the chart goes beside the list
+            int n = pages(p).Length;
+            Assert.True(n >= 2);
+            // at half size the rows take fewer pages; turned, more
             p.pratio = 0.5;
-            p.Print();
-            Assert.True(pc.GetPreviewPageInfo().Length < pages.Length);
+            Assert.True(pages(p).Length < n);
             p.pratio = 1;
             p.angle = true;
-            p.Print();
-            Assert.True(pc.GetPreviewPageInfo().Length > pages.Length);
+            Assert.True(pages(p).Length > n);
+            // fitted to the page, the cells' text is drawn
+            p.angle = false;
+            p.FitToPage = true;
+            int full = dark((Bitmap)pages(p)[0].Image);
+            foreach (ListViewItem li in lv.Items) li.SubItems[0].Text = li.SubItems[2].Text = "";
+            Assert.True(full > dark((Bitmap)pages(p)[0].Image) + 100);
         }
 
         static int dark(Bitmap b)
