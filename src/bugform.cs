@@ -265,12 +265,17 @@ namespace ProjectMaster
                     System.IO.Directory.Delete(bugid,true);
                 System.IO.Directory.CreateDirectory(bugid);
                 origatt=attach.Text;
-                if(loginc.Checked && System.IO.File.Exists(bugid+"\\_log"))
+                // The log of the current project (the global log when there is none) goes along
+                // as a copy in the bug folder.
+                if(loginc.Checked && System.IO.File.Exists(mainform.logpath+"_log"))
+                {
+                    System.IO.File.Copy(mainform.logpath+"_log",bugid+"\\log");
                     attach.Text+=","+bugid+"\\log";
+                }
                 if(attachproj.Checked && System.IO.File.Exists(mainform.projproject))
                     attach.Text+=","+mainform.projproject;
                 mainform.sendmymail(null,subject.Text+" on ProjectMaster [ "+version.Text+" ]",
-                    mainform.mymaddr,"bugreport@mailhost.example","",attach.Text,mailview.Text);
+                    from.Text,"bugreport@mailhost.example","",attach.Text,mailview.Text);
             } catch(Exception ed) {
                 attach.Text=origatt;
                 MessageBox.Show(ed.Message+"\r\nSend bug report failed !");

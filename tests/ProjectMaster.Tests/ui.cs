@@ -53,7 +53,7 @@ namespace ProjectMaster.Tests
                     if (f == null) return;
                     if (f.GetType().Name == "MessageBoxForm")
                     {
-                        foreach (Control c in f.Controls) messages += c.Text + "\n";
+                        messages += get<string>(f, "msgbox_text") + "\n";
                         f.DialogResult = answer;
                     }
                     else if (dialog != null)
