@@ -215,11 +215,17 @@ namespace ProjectMaster
 				logsw.WriteLine(buf);
 			}
 			this.logfs[curidx].Close();
-			logfs.Close();
+			// Closing the writer flushes what it still holds into the temp file.
+			logsw.Close();
 
 			File.Delete(logfile[curidx]);
 			File.Move(tmpfile, logfile[curidx]);
 			openlog(curidx);
+			// The pages are counted again for the rewritten file.
+			bool dp = disable_ptr;
+			disable_ptr = false;
+			getptrs();
+			disable_ptr = dp;
 			getlog(mainform.lform.logview);
 		}
 
@@ -254,14 +260,15 @@ namespace ProjectMaster
 			logsr[curidx].DiscardBufferedData();
 			logsr[curidx].BaseStream.Seek(0, SeekOrigin.Begin);
 			// Copies lines whose level differs from lvl until savelen bytes or num lines are
-			// passed. Level '0' jumps straight to savelen and skips one more line, so everything
-			// before it is dropped.
+			// passed. Level '0' jumps straight to savelen, the start of the current page, and
+			// skips lines up to line num, so everything before it is dropped.
 			while (!logsr[curidx].EndOfStream && (curlen < savelen || num > 0)) {
 				num--;
 				if (lvl == '0') {
 					if (curlen < savelen) {
 						logsr[curidx].DiscardBufferedData();
-						logsr[curidx].BaseStream.Seek(savelen, SeekOrigin.Begin);
+						logsr[curidx].BaseStream.Seek(curlen = savelen, SeekOrigin.Begin);
+						num += 1 - curpage * loglpp;
 						continue;
 					} else {
 						logsr[curidx].ReadLine();
@@ -429,14 +436,15 @@ namespace ProjectMaster
 					backlen = (long)logptrs[curpage];
 				} catch { backlen = 0; }
 				// Starts two bytes early so the first ReadLine consumes the previous line's end.
-				// The first line read is then skipped unless it begins with '\r'.
+				// The first line read is then skipped unless it begins with '\r'; page 0 starts
+				// at its first line, which is kept.
 				if (backlen > 2) backlen -= 2;
 				logsr[curidx].BaseStream.Seek(backlen, SeekOrigin.Begin);
 
 				int cnt = 0;
 				while (!logsr[curidx].EndOfStream) {
 					line = logsr[curidx].ReadLine();
-					if (line == "" || backlen >= 0 && line[0] != '\r') {
+					if (line == "" || backlen > 0 && line[0] != '\r') {
 						backlen = -2;
 						continue;
 					}

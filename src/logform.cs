@@ -385,6 +385,7 @@ namespace ProjectMaster
             this.logview.UseCompatibleStateImageBehavior = false;
             this.logview.View = System.Windows.Forms.View.Details;
             this.logview.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.logview_KeyPress);
+            this.logview.SelectedIndexChanged += new System.EventHandler(this.logview_SelectedIndexChanged);
             // 
             // vlevel
             // 
@@ -566,6 +567,8 @@ namespace ProjectMaster
             if (!string.IsNullOrEmpty(mainform.curproject)) logsrc.Text = "Current log";
             else logsrc.Text = "Global log";
             this.log.viewcurrent = true;
+            // The log shown is the one Delete and the busy flags work on.
+            curidx = this.log.curidx;
             loglpp.Enabled = logsrc.Enabled = true;
             this.WindowState = FormWindowState.Normal;
         }
@@ -888,7 +891,7 @@ namespace ProjectMaster
             // limit.
             if (delnum < 0) msg = "Tip: Select a log entry in the view,\r\n     will delete entries before the selected item\r\n\r\n";
             else
-                linenum += (this.log.curpage) * this.log.loglpp + delnum;
+                linenum = (this.log.curpage) * this.log.loglpp + delnum;
             ix = clearlevel.SelectedIndex;
             msg += "Do you really want to remove " + ll[ix] + " log entries ";
             if (linenum >= 0) msg += " before " + linenum + " lines ";

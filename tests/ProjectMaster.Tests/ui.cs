@@ -95,6 +95,17 @@ namespace ProjectMaster.Tests
             return dir;
         }
 
+        /// <summary>
+        /// The settings file in the order sysconfform writes it, with the given lines changed.
+        /// </summary>
+        public static void settings(params object[] changes)
+        {
+            string[] f = { "1.0", "", "", "me@x.org", "True", "20", "4", "2", "1", "1", "False", "10", "3", "0",
+                "100", "", "127.0.0.1", "", "", "", "False", "False", "", "25", "False" };
+            for (int i = 0; i < changes.Length; i += 2) f[(int)changes[i]] = (string)changes[i + 1];
+            File.WriteAllText(data("_sysconf"), string.Join(Environment.NewLine, f));
+        }
+
         public static object call(object o, string method, params object[] args)
         {
             Type t = o.GetType();
