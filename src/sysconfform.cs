@@ -149,6 +149,12 @@ namespace ProjectMaster {
             saveday.TextChanged+=new EventHandler(saveday_TextChanged);
             clevel.TextChanged+=new EventHandler(clevel_TextChanged);
             faxsvr.TextChanged+=new EventHandler(faxsvr_TextChanged);
+            runversion.TextChanged+=new EventHandler(runversion_TextChanged);
+            udday.SelectedIndexChanged+=new EventHandler(udday_SelectedIndexChanged);
+            udday.KeyPress+=new KeyPressEventHandler(udday_KeyPress);
+            saveday.KeyPress+=new KeyPressEventHandler(saveday_KeyPress);
+            loglpp.KeyPress+=new KeyPressEventHandler(loglpp_KeyPress);
+            savelog.CheckedChanged+=new EventHandler(cbsavelog_CheckedChanged);
         }
 
         private void btnsave_Click(object sender,EventArgs e) {
@@ -177,6 +183,11 @@ namespace ProjectMaster {
             }
             catch {
                 mainform.msgeval("Px / Unit or Smtp Port");
+                return;
+            }
+            // Entries containing "http:" are taken as web addresses and not checked on disk.
+            if (mailsvr.Text!="" && mailsvr.Text.IndexOf("http:")<0 && !File.Exists(mailsvr.Text)) {
+                mainform.msge("Invalid mail server path!");
                 return;
             }
 
@@ -273,24 +284,13 @@ namespace ProjectMaster {
             catch { mainform.uddays=0; }
 
             mainform.log.savelog=savelog.Checked;
-            mainform.log.logLevel=clevel.SelectedIndex;
+            // Index 0 ("All") is level 4, as in the log form.
+            mainform.log.logLevel=clevel.SelectedIndex==0?4:clevel.SelectedIndex;
             // The level index becomes a single digit character, e.g. index 2 gives '2'.
-            mainform.log.vlevel=vlevel.SelectedIndex.ToString()[0];
+            mainform.log.vlevel=(vlevel.SelectedIndex==0?4:vlevel.SelectedIndex).ToString()[0];
             mainform.log.saveday=saveday.Text;
             // loglpp has no save-time check, so non-numeric text throws here.
             mainform.log.loglpp=Convert.ToInt16(loglpp.Text);
-
-            if (mailsvr.Text!="") {
-                // Entries containing "http:" are taken as web addresses and not checked on disk.
-                if (mailsvr.Text.IndexOf("http:")<0)
-                    if (!File.Exists(mailsvr.Text)) {
-                        mainform.msge("Invalid mail server path!");
-                        mainform.mailsvr="";
-                        // Returning here leaves the fax program, IP phone, SSL, password, port and
-                        // network settings unapplied, though the file is already written.
-                        return;
-                    }
-            }
 
             mainform.mailsvr=mailsvr.Text;
             mainform.smtpsvr=smtpsvr.Text;
@@ -308,10 +308,15 @@ namespace ProjectMaster {
             // The chained assignment stores the flag and shows or hides the export menu item in
             // one step.
             mainform.mform.titmimexport.Visible=mainform.netenv=netenv.Checked;
+            // The main window's chart takes the new px / day at once.
+            if (mainform.mform.unit.SelectedIndex>=0) {
+                mainform.mform.dpx.Text=mainform.dps[mainform.mform.unit.SelectedIndex].ToString();
+                mainform.mform.gplot.makegraph();
+            }
         }
 
         private void loglpp_KeyPress(object sender,KeyPressEventArgs e) {
-            if (e.KeyChar=='r') {
+            if (e.KeyChar=='\r') {
                 try {
                     Convert.ToInt16(loglpp.Text);
                 }
@@ -943,7 +948,7 @@ namespace ProjectMaster {
             clevel.Name="clevel";
             clevel.Size=new Size(121,21);
             clevel.TabIndex=89;
-            clevel.Text="Information";
+            clevel.Text="Infomation";
             label15.AutoSize=true;
             label15.Font=new Font("Microsoft Sans Serif",8.25f,FontStyle.Bold,GraphicsUnit.Point,0);
             label15.Location=new Point(136,150);
