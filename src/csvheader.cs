@@ -506,7 +506,9 @@ namespace ProjectMaster
                 }
                 else if (fromview != null)
                 {
-                    int lc = srcview.Items.Count;
+                    // A row holds one value per program field (import) or per file column
+                    // (export); imhview lists those in both directions.
+                    int lc = imhview.Items.Count;
                     // Nothing is mapped, so nothing is imported or exported.
                     if (csourceform.import[0] < 0) return;
                     if (reverse)

@@ -95,7 +95,8 @@ namespace ProjectMaster
         {
             // take all from.
            int count=0;
-            foreach (ListViewItem i in fromview.Items)
+            // A copy of the rows is walked, since moved rows leave fromview.
+            foreach (ListViewItem i in new System.Collections.ArrayList(fromview.Items))
             {
                 // FindItemWithText matches by prefix, so a source name that starts a longer target
                 // name also counts as present and is skipped.
@@ -146,7 +147,7 @@ namespace ProjectMaster
             ListViewItem pfrom;
             ListViewItem pto;
             
-            foreach (ListViewItem curitem in fromview.SelectedItems)
+            foreach (ListViewItem curitem in new System.Collections.ArrayList(fromview.SelectedItems))
             {
                 // Column 0 is the name used to match, so the comparison and the copy both start at
                 // column 1.
@@ -294,10 +295,10 @@ namespace ProjectMaster
                 return;
             }
             string content;
-            // An empty file leaves toview without columns, and fromview too when the columns were
-            // just cleared.
-            if ((content=mainform.getfile(topath + "_contacts", false))=="") return;
-            fillcsv(toview,content);
+            // A target without contacts still gets the contact fields as its columns, so rows can
+            // be merged into it.
+            if ((content=mainform.getfile(topath + "_contacts", false))!="") fillcsv(toview,content);
+            else if (toview.Columns.Count<=0) fillcol(mainform.getfields(mainform.exepath+"\\_projectmaster"));
             // Hides target columns 1 to 3 and narrows columns 18 and 23. This needs the header
             // file to supply at least 24 columns, otherwise it throws and settoview swallows the
             // error.
@@ -421,7 +422,9 @@ namespace ProjectMaster
             }
             else
             {
-                topath = t = mainform.projpath + @"\" + toproj.Text + @"\";
+                // A listed project keeps its own folder, as in settoenv.
+                top = mainform.getproj(toproj.Text);
+                topath = t = (top == null ? mainform.projpath + @"\" + toproj.Text : top.path) + @"\";
                 if (!Directory.Exists(t))
                 {
                     try
@@ -435,7 +438,6 @@ namespace ProjectMaster
                         return;
                     }
                 }
-                else topath = mainform.projpath + @"\" + toproj.Text + @"\";
             }
             
             

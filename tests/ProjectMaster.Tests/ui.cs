@@ -20,6 +20,10 @@ namespace ProjectMaster.Tests
         /// Run once on the next modal form (other than a message box) that shows.
         /// </summary>
         public static Action<Form> dialog;
+        /// <summary>
+        /// What a dialog action threw; its dialog is closed then.
+        /// </summary>
+        public static Exception error;
         static Timer closer;
 
         /// <summary>
@@ -40,6 +44,7 @@ namespace ProjectMaster.Tests
             messages = "";
             answer = DialogResult.Yes;
             dialog = null;
+            error = null;
             // The timer answers message boxes shown on this test's thread.
             if (closer != null) closer.Dispose();
             {
@@ -61,7 +66,11 @@ namespace ProjectMaster.Tests
                         Action<Form> d = dialog;
                         dialog = null;
                         // run after this tick, so a dialog it opens gets its own answer
-                        f.BeginInvoke(new MethodInvoker(() => d(f)));
+                        f.BeginInvoke(new MethodInvoker(() =>
+                        {
+                            try { d(f); }
+                            catch (Exception e) { error = e; f.Close(); }
+                        }));
                     }
                 };
                 closer.Start();
