@@ -231,7 +231,19 @@ namespace ProjectMaster
 
         private void titmimexport_Click(object sender, EventArgs e)
         {
-            if (pmform == null || pmform.IsDisposed) (pmform = new projmgrform()).Show(); else pmform.BringToFront();
+            if (pmform != null && !pmform.IsDisposed)
+            {
+                pmform.BringToFront();
+                return;
+            }
+            (pmform = new projmgrform()).Show();
+            // Saved imports and removed projects show in the project list once it closes.
+            pmform.FormClosed += delegate
+            {
+                string cur = curproject;
+                getprojects(projname);
+                if (projname.Items.Contains(cur)) projname.SelectedItem = cur;
+            };
         }
 
         private void titmsync_Click(object sender, EventArgs e)

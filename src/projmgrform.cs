@@ -180,13 +180,15 @@ namespace ProjectMaster {
                 dr == DialogResult.No)
                     return;
 
-            mainform.ProjectInfo proj = mainform.getproj(projname.Text);
+            // Owned projects are local ones, listed by the main window as "local_" + folder.
+            mainform.ProjectInfo proj = mainform.getproj("local_" + projname.Text);
 
             // drops project directory including subdirectories and files
             Directory.Delete(proj.path, true);
 
             // remove project name in mainform
-            mainform.mform.projname.Items.Remove(projname.Text);
+            mainform.mform.projname.Items.Remove(proj.name);
+            mainform.projects.Remove(proj);
             projname.Items.Remove(projname.Text);
             permview.Items.Clear();
             contacts.Items.Clear();
@@ -431,7 +433,8 @@ namespace ProjectMaster {
         }
         private string validpath() {
             string newpath = fbdsvr.SelectedPath;
-            int pos        = newpath.LastIndexOf("\\ProjectMaster");
+            // The dialog gives "/" paths on Linux.
+            int pos        = newpath.Replace('/', '\\').LastIndexOf("\\ProjectMaster");
             // The length 14 is that of "\ProjectMaster", so the chosen path must end in that
             // folder name. For example, "D:\Data\ProjectMaster" is 21 long and the match starts at
             // 7, which is 21 - 14. The ProjectMaster folder under Program Files is refused.
