@@ -48,15 +48,16 @@ namespace ProjectMaster
 				DirectoryInfo di = new DirectoryInfo(dir);
 				foreach(FileInfo file in di.GetFiles())
 					profile.Items.Add(file.Name);
+				// Watching needs the answer folder, so it starts only when SyncMaster is set up.
+				syncwatch.Path = syncdone.Replace('\\', Path.DirectorySeparatorChar);
+				syncwatch.Created += new FileSystemEventHandler(extcreated);
+				syncwatch.EnableRaisingEvents = true;
 			}
 			catch
 			{
 				mainform.msge("Cannot find SyncMaster information!");
 				btndefine.Enabled = btnstart.Enabled = false;
 			}
-			syncwatch.Path = syncdone;
-			syncwatch.Created += new FileSystemEventHandler(extcreated);
-			syncwatch.EnableRaisingEvents = true;
 		}
 
 		private void InitializeComponent()
