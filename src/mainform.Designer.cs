@@ -200,7 +200,7 @@ namespace ProjectMaster
             // 
             // ilstatus
             // 
-            this.ilstatus.ImageSize = new System.Drawing.Size(20, 24);
+            this.ilstatus.ImageSize = new System.Drawing.Size(24, 24);
             this.ilstatus.TransparentColor = System.Drawing.Color.Transparent;
             // 
             // graph, graphview, ghdr and graphhdr: the chart below its date header

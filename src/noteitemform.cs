@@ -54,7 +54,7 @@ namespace ProjectMaster
             this.Controls.Add(this.label1);
             this.Controls.Add(this.note);
             this.Name = "noteitemform";
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.ResumeLayout(false);
             this.PerformLayout();
         }
