@@ -1,4 +1,5 @@
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ProjectMaster.Tests
@@ -23,6 +24,16 @@ namespace ProjectMaster.Tests
             Assert.Equal(1, m.phaseview.Items[1].ImageIndex);
             Assert.Equal(new System.DateTime(2026, 1, 1), m.dtpstart.Value.Date);
             Assert.Equal(new System.DateTime(2026, 1, 25), m.dtpend.Value.Date);
+            // the main window's scroll bars move the chart and its date header together
+            m.Show();
+            m.unit.SelectedIndex = 0;
+            m.dpx.Text = "60";
+            ui.call(m, "dpx_KeyDown", m.dpx, new KeyEventArgs(Keys.Return));
+            Assert.Equal(60, m.gplot.DayPixels);
+            ui.call(m.hssync, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 0, 120, ScrollOrientation.HorizontalScroll));
+            Assert.Equal(-120, m.graph.AutoScrollPosition.X);
+            Assert.Equal(-120, m.ghdr.AutoScrollPosition.X);
+            m.Hide();
         }
     }
 }

@@ -134,6 +134,8 @@ namespace ProjectMaster.Tests
         [Fact]
         public void print_pages_rows_with_their_text()
         {
+            ui.fresh();
+            ui.start();
             ListView lv = new ListView();
             lv.Columns.Add("Phase", 200);
             lv.Columns.Add("Hidden", 0);
@@ -157,6 +159,15 @@ namespace ProjectMaster.Tests
             int full = dark((Bitmap)pages(p)[0].Image);
             foreach (ListViewItem li in lv.Items) li.SubItems[0].Text = li.SubItems[2].Text = "";
             Assert.True(full > dark((Bitmap)pages(p)[0].Image) + 100);
+            // the print form refuses a ratio outside 20 - 200 % or not a number
+            fprint fp = new fprint(p);
+            foreach (string r in new[] { "300", "10", "abc" })
+            {
+                ui.messages = "";
+                ui.get<TextBox>(fp, "ratio").Text = r;
+                ui.click(fp, "btnprint_Click");
+                Assert.Contains("Invalid Ratio value!", ui.messages);
+            }
         }
 
         static int dark(Bitmap b)
