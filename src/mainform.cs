@@ -137,7 +137,8 @@ namespace ProjectMaster
                 gnote = f[4] == "True";
                 for (int i = 0; i < 5; i++) dps[i] = Convert.ToInt16(f[5 + i]);
                 log.savelog = f[10] == "True";
-                log.saveday = f[11];
+                // The log needs a whole number of days to keep; another value keeps the default.
+                if (Int16.TryParse(f[11], out short keep)) log.saveday = f[11];
                 // Level lists show "All" at index 0, which is level 4.
                 int lvl = Convert.ToInt16(f[12]);
                 log.logLevel = lvl == 0 ? 4 : lvl;

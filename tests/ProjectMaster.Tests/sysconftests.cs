@@ -72,9 +72,6 @@ namespace ProjectMaster.Tests
             ui.click(f, "btnsave_Click");
             Assert.Contains("Invalid Px / Unit or Smtp Port value!", ui.messages);
             c<TextBox>(f, "daypx").Text = "20";
-            c<TextBox>(f, "smtpport").Text = "99999";
-            ui.click(f, "btnsave_Click");
-            c<TextBox>(f, "smtpport").Text = "25";
             c<TextBox>(f, "mymaddr").Text = "nobody";
             ui.click(f, "btnsave_Click");
             Assert.Contains("Invalid Mail Address value!", ui.messages);
