@@ -33,6 +33,7 @@ namespace ProjectMaster.Tests
         {
             if (mainform.mform != null) mainform.mform.Dispose();
             if (mainform.log != null) foreach (FileStream fs in mainform.log.logfs) if (fs != null) fs.Close();
+            try { if (home != null) Directory.Delete(home, true); } catch { }
             home = Path.Combine(Path.GetTempPath(), "pmtest" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
