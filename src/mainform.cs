@@ -110,7 +110,7 @@ namespace ProjectMaster
             readconfig();
             log.loginit();
             log.LogInfo(0, "Start ProjectMaster " + version);
-            Text = "ProjectMaster [ " + version + " ]";
+            setnewversion(version);
             titmimexport.Visible = netenv;
             aliases = getfields(datapath + "\\_aliases", false);
 

@@ -37,6 +37,7 @@ namespace ProjectMaster.Tests
         public void Dispose()
         {
             smtp.Kill();
+            try { Directory.Delete(maildir, true); } catch { }
         }
 
         string[] received()
