@@ -43,6 +43,12 @@ namespace ProjectMaster.Tests
             // the day count sets the end: the first day is day one
             Assert.Equal("2026-03-10", pf.projectview.Items[0].SubItems[12].Text);
             Assert.Equal("   Build", pf.projectview.Items[1].Text);
+            // drag the warning flag onto Design
+            ListView status = ui.get<ListView>(pf, "status");
+            status.Items[2].Selected = true;
+            System.Drawing.Point p = pf.projectview.PointToScreen(new System.Drawing.Point(30, pf.projectview.Items[0].Bounds.Y + 5));
+            ui.call(pf, "projectview_DragDrop", pf.projectview, new DragEventArgs(new DataObject(status.SelectedItems), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
+            Assert.Equal(2, pf.projectview.Items[0].ImageIndex);
             // move Test above Build, then save
             pf.projectview.Items[2].Selected = true;
             ui.click(pf, "up_Click");
@@ -51,7 +57,7 @@ namespace ProjectMaster.Tests
             Assert.Equal(mainform.login + ",Owner", File.ReadAllText(dir + "/_permission"));
             string[] lines = File.ReadAllText(dir + "/_project").Split(new string[] { "\r\n" }, StringSplitOptions.None);
             Assert.Equal(3, lines.Length);
-            Assert.Equal("0:Design,,team,,2,remind,,,,,,2026-03-01,2026-03-10,Phase", lines[0]);
+            Assert.Equal("2:Design,,team,,2,remind,,,,,,2026-03-01,2026-03-10,Phase", lines[0]);
             Assert.StartsWith("0:Test,", lines[1]);
             Assert.EndsWith(",2026-03-16,2026-03-18,Milestone", lines[1]);
             Assert.Contains("local_Beta", m.projname.Items.Cast<object>().Select(o => o.ToString()));
