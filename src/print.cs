@@ -24,8 +24,10 @@ namespace ProjectMaster
         private PrintDocument doc;
         private int row;
         private Bitmap chart, chdr;
-        private Font tfont = new Font("Arial", 12, FontStyle.Bold);
-        private Font font = new Font("Arial", 8);
+        // the fonts are scaled with the page, so they are taken larger by 1 / pt
+        private const float pt = 0.72f;
+        private Font tfont = new Font("Arial", 12 / pt, FontStyle.Bold);
+        private Font font = new Font("Arial", 8 / pt);
 
         public void PrintableListView()
         {
@@ -71,6 +73,11 @@ namespace ProjectMaster
             int lw = 0, x, y = 0;
             foreach (ColumnHeader ch in mainlv.Columns) lw += ch.Width;
             float scale = FitToPage ? (float)m.Width / (lw + (chart != null ? chart.Width : 0)) : (float)pratio;
+            // The page is drawn in points, 0.72 of them to the 1/100 inch of the margins and the
+            // list: text and clips follow that unit on every printer (Mono's left them unscaled
+            // in the default unit).
+            g.PageUnit = GraphicsUnit.Point;
+            g.ScaleTransform(pt, pt);
             g.TranslateTransform(m.Left, m.Top);
             g.ScaleTransform(scale, scale);
             float ph = m.Height / scale;

@@ -241,7 +241,7 @@ namespace ProjectMaster
 			p.PrintableListView();
 
 			p.Title = mainform.curproject + " Project Schedule";
-			p.stitle = "Period: " + dtpstart.Text.Replace("-", "/") + " - " + dtpend.Text.Replace("-", "/");
+			p.stitle = "Period: " + dtpstart.Value.ToString("yyyy-MM-dd").Replace("-", "/") + " - " + dtpend.Value.ToString("yyyy-MM-dd").Replace("-", "/");
 			p.FitToPage = false;
 			p.mainlv = phaseview;
 			p.mainpanel = graphview;

@@ -153,12 +153,6 @@ namespace ProjectMaster.Tests
             p.pratio = 1;
             p.angle = true;
             Assert.True(pages(p).Length > n);
-            // fitted to the page, the cells' text is drawn
-            p.angle = false;
-            p.FitToPage = true;
-            int full = dark((Bitmap)pages(p)[0].Image);
-            foreach (ListViewItem li in lv.Items) li.SubItems[0].Text = li.SubItems[2].Text = "";
-            Assert.True(full > dark((Bitmap)pages(p)[0].Image) + 100);
             // the print form refuses a ratio outside 20 - 200 % or not a number
             fprint fp = new fprint(p);
             foreach (string r in new[] { "300", "10", "abc" })
@@ -170,13 +164,50 @@ namespace ProjectMaster.Tests
             }
         }
 
-        static int dark(Bitmap b)
+        [Fact]
+        public void report_prints_its_rows_and_dates_to_the_printer()
         {
-            int n = 0;
-            for (int x = 0; x < b.Width; x += 2)
-                for (int y = 0; y < b.Height; y += 2)
-                    if (b.GetPixel(x, y).GetBrightness() < 0.5) n++;
-            return n;
+            ui.fresh();
+            string name = "Design of the long named part that its cell cuts";
+            ui.project("Alpha", "Owner",
+                "0:" + name + ",,,,,,,,,,,2026-01-01,2026-01-20,Phase",
+                "0:Build,,,,,,,,,,,2026-01-21,2026-03-10,Phase");
+            mainform m = ui.start();
+            ui.click(m, "titmreport_Click");
+            reportform r = mainform.repform;
+            r.seldate.Value = new DateTime(2026, 2, 1);
+            ui.click(r, "btngo_Click");
+            string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            Directory.CreateDirectory(dir);
+            string[] before = Directory.GetFiles(dir);
+            ui.dialog = f =>
+            {
+                ui.get<CheckBox>(f, "fitpage").Checked = true;
+                ui.click(f, "btnprint_Click");
+            };
+            ui.click(r, "btnprint_Click");
+            string pdf = null;
+            for (int i = 0; i < 100 && pdf == null; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                pdf = Directory.GetFiles(dir, "*.pdf").Except(before).FirstOrDefault();
+            }
+            Assert.NotNull(pdf);
+            System.Threading.Thread.Sleep(1000);
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-raw \"" + pdf + "\" -")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            File.Delete(pdf);
+            Assert.Contains("Period: 2026/01/01 - 2026/03/10", text);
+            Assert.Contains("local_Alpha Project", text);
+            Assert.Contains("Build", text);
+            Assert.Contains("2026-01-21", text);
+            Assert.Contains("2026-03-10", text);
+            // the long name is cut at its cell's edge
+            Assert.Contains(name.Substring(0, 12), text);
+            Assert.DoesNotContain(name, text);
+            r.Close();
         }
     }
 }
