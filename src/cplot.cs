@@ -458,15 +458,14 @@ private void setdrec(Graphics e, int stat, DateTime sdtl, DateTime edtl, int q, 
 			}
 		}
 		else if (mainform.gnote == true && stat != 1){
-			// For a finished phase d is zero or negative; after the increment its magnitude is the
-			// overdue day count, and it also drives the red overdue box below.
+			// For a finished phase d is zero or negative; its magnitude is the overdue day count,
+			// and it also drives the red overdue box below.
 			d=(edtl-now).Days;
 			if (d==0) {
 				e.DrawString("Due Today", arial7, warnbrush, new Point(x+h+20,a));
 				y-=(int)DayPixels;
 			}
 			else {
-				d++;
 				e.DrawString(
 					Math.Abs(d)+" Days Past Due", 
 					arial7, 
@@ -485,15 +484,18 @@ private void setdrec(Graphics e, int stat, DateTime sdtl, DateTime edtl, int q, 
 		e.DrawRectangle(rpen, x+h, a, (int)(Math.Abs(d)*DayPixels - d/div), 8);
 }
 private void vssync_scroll(object sender, ScrollEventArgs e) {
-	if (e.ScrollOrientation==ScrollOrientation.HorizontalScroll || e.NewValue == e.OldValue)
+	if (e.NewValue == e.OldValue)
 		return;
 	// Vertical scroll moves in whole rows of 25 pixels, so the list's top item and the chart stay
-	// aligned.
-	int x=e.NewValue/25;
+	// aligned; it stops at the last row.
+	int x=Math.Min(e.NewValue/25, phaseview.Items.Count-1);
+	if (x < 0) return;
+	int y=phaseview.Items[0].Bounds.Y;
 	phaseview.TopItem=phaseview.Items[x];
 	// AutoScrollPosition reads back negative, so Math.Abs is needed before assigning it; the other
-	// axis keeps its current offset.
-	Point pt = new Point(Math.Abs(graph.AutoScrollPosition.X),x*25);
+	// axis keeps its current offset. The chart moves as far as the list did, which stops short
+	// at its last page.
+	Point pt = new Point(Math.Abs(graph.AutoScrollPosition.X),Math.Abs(graph.AutoScrollPosition.Y)+y-phaseview.Items[0].Bounds.Y);
 	graph.AutoScrollPosition=pt;
 }
 private void hssync_scroll(object sender, ScrollEventArgs e) {

@@ -178,7 +178,7 @@ namespace ProjectMaster
             this.phaseview.GridLines = true;
             this.phaseview.Location = new System.Drawing.Point(0, 100);
             this.phaseview.Name = "phaseview";
-            this.phaseview.Size = new System.Drawing.Size(443, 531);
+            this.phaseview.Size = new System.Drawing.Size(470, 531);
             this.phaseview.SmallImageList = this.ilstatus;
             this.phaseview.UseCompatibleStateImageBehavior = false;
             this.phaseview.View = System.Windows.Forms.View.Details;
@@ -200,7 +200,7 @@ namespace ProjectMaster
             // 
             // ilstatus
             // 
-            this.ilstatus.ImageSize = new System.Drawing.Size(24, 24);
+            this.ilstatus.ImageSize = new System.Drawing.Size(24, 25);
             this.ilstatus.TransparentColor = System.Drawing.Color.Transparent;
             // 
             // graph, graphview, ghdr and graphhdr: the chart below its date header
@@ -246,7 +246,7 @@ namespace ProjectMaster
             // mainform
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.Azure;
             this.ClientSize = new System.Drawing.Size(1222, 640);
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;

@@ -247,7 +247,7 @@ namespace ProjectMaster {
                         } catch {
                             rdt = DateTime.Now;
                         }
-                        ccs = mainform.fixmail(itm.SubItems[5].Text, projname.Text, itm.SubItems[0].Text, ((rdt - DateTime.Now).Days).ToString());
+                        ccs = mainform.fixmail(itm.SubItems[5].Text, projname.Text, itm.SubItems[0].Text, ((rdt - DateTime.Today).Days).ToString());
                     }
                     mainform.sendpmmail(this.projectview, itm.SubItems[0].Text, itm.SubItems[1].Text, itm.SubItems[idx].Text, itm.SubItems[3].Text, ccs, itm.SubItems[10].Text);
                     break;
@@ -331,7 +331,6 @@ namespace ProjectMaster {
         }
         private bool saveproject() {
             string outs = "";
-            int cnt = 0;
             if (projname.Text == "") {
                 mainform.msgecreate("null project");
                 return false;
@@ -373,7 +372,6 @@ namespace ProjectMaster {
                 for (ja = 0; ja < ph.SubItems.Count; ja++)
                     line = line + ph.SubItems[ja].Text + ",";
                 line = line.Substring (0, line.Length - 1);
-                try{mainform.phases[cnt] = line;}catch{}
                 outs = outs + line + "\r\n";
             }//end foreach
             // Removes the last "\r\n" so the file holds no empty trailing line.
@@ -420,15 +418,15 @@ namespace ProjectMaster {
                 }
             // When the deleted project is the current one, the main form is cleared and the saved
             // current-project file is removed; otherwise this form switches back to the current
-            // project.
+            // project. Either way the main form's list forgets it.
             if (mainform.curproject == nm) {
                 mainform.mform.projname.Text = "";
-                mainform.mform.projname.Items.Remove(nm);
                 try{File.Delete(mainform.datapath+"\\_current");}
                 catch { }
                 clear();
             } else if (mainform.curproject.IndexOf ("local_") == 0) projname.Text = mainform.curproject.Substring (6);
             else clear();
+            mainform.mform.projname.Items.Remove(nm);
         }
         private void clear() {
             projectview.Items.Clear();

@@ -217,12 +217,14 @@ namespace ProjectMaster
 		}
 		void vssync_scroll(object sender, ScrollEventArgs e)
 		{
-			if (e.ScrollOrientation == System.Windows.Forms.ScrollOrientation.HorizontalScroll || e.NewValue == e.OldValue) return;
-			int idx;
+			if (e.NewValue == e.OldValue) return;
+			int idx, y;
 			// Each list row is taken as 25 pixels, so scroll value 250 shows item 10 at the top
-			// and moves the chart to y = 250.
-			phaseview.TopItem = phaseview.Items[idx = e.NewValue / 25];
-			System.Drawing.Point pt = new System.Drawing.Point(Math.Abs(graph.AutoScrollPosition.X), idx * 25);
+			// and moves the chart to y = 250; both stop where the list stops at its last page.
+			if ((idx = Math.Min(e.NewValue / 25, phaseview.Items.Count - 1)) < 0) return;
+			y = phaseview.Items[0].Bounds.Y;
+			phaseview.TopItem = phaseview.Items[idx];
+			System.Drawing.Point pt = new System.Drawing.Point(Math.Abs(graph.AutoScrollPosition.X), Math.Abs(graph.AutoScrollPosition.Y) + y - phaseview.Items[0].Bounds.Y);
 			graph.AutoScrollPosition = pt;
 		}
 		void hssync_scroll(object sender, ScrollEventArgs e)
@@ -610,7 +612,7 @@ namespace ProjectMaster
 			// reportform
 			// 
 			this.AutoScaleDimensions = new SizeF(6F, 13F);
-			this.AutoScaleMode = AutoScaleMode.Font;
+			this.AutoScaleMode = AutoScaleMode.None;
 			this.BackColor = Color.Azure;
 			this.ClientSize = new Size(1222, 676);
 			this.Controls.Add(this.panel1);

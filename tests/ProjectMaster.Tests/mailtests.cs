@@ -81,7 +81,7 @@ namespace ProjectMaster.Tests
             Assert.Contains("To: a@b.org, c@d.org", m1);
             Assert.Contains("Cc: e@f.org", m1);
             Assert.Contains("From: me@x.org", m1);
-            Assert.Contains("Design of Alpha ends in 9 days.", m1);
+            Assert.Contains("Design of Alpha ends in 10 days.", m1);
             Assert.Contains("To: c@d.org", mails.First(t => t.Contains("Plain")));
             pf.Dispose();
         }

@@ -1,4 +1,7 @@
+using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,6 +36,65 @@ namespace ProjectMaster.Tests
             ui.call(m.hssync, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 0, 120, ScrollOrientation.HorizontalScroll));
             Assert.Equal(-120, m.graph.AutoScrollPosition.X);
             Assert.Equal(-120, m.ghdr.AutoScrollPosition.X);
+            m.Hide();
+        }
+
+        /// <summary>
+        /// The left and right edges of the red overdue box of chart row q (0 when none).
+        /// </summary>
+        static int overdue(Bitmap b, int q)
+        {
+            int[] red = Enumerable.Range(0, b.Width).Where(x => b.GetPixel(x, 25 * q + 12).ToArgb() == Color.Red.ToArgb()).ToArray();
+            return red.Length < 2 ? 0 : red[1] - red[0];
+        }
+
+        static void scrolls(ListView lv, VScrollBar sb, Panel chart)
+        {
+            int top = lv.Items[0].Bounds.Y;
+            ui.call(sb, "LargeIncrement");
+            Assert.Equal(16, lv.TopItem.Index);
+            Assert.Equal(16 * 25, -chart.AutoScrollPosition.Y);
+            ui.call(sb, "LargeIncrement");
+            Assert.True(lv.TopItem.Index > 16);
+            Assert.Equal(lv.Items[0].Bounds.Y - top, chart.AutoScrollPosition.Y);
+        }
+
+        [Fact]
+        public void chart_rows_scroll_with_the_list_and_count_days_past_due()
+        {
+            ui.fresh();
+            string day(int d) { return DateTime.Today.AddDays(d).ToString("yyyy-MM-dd"); }
+            ui.project("Few", "Owner", "0:A,,,,,,,,,,,2026-01-01,2026-01-05,Phase", "0:B,,,,,,,,,,,2026-01-01,2026-01-05,Phase",
+                "0:C,,,,,,,,,,,2026-01-01,2026-01-05,Phase");
+            ui.project("Many", "Owner", new[] { "0:Late,,,,,,,,,,," + day(-40) + "," + day(-26) + ",Phase",
+                "0:Yesterday,,,,,,,,,,," + day(-30) + "," + day(-1) + ",Phase" }
+                .Concat(Enumerable.Range(2, 38).Select(i => "0:P" + i + ",,,,,,,,,,," + day(-30) + "," + day(10) + ",Phase")).ToArray());
+            File.WriteAllText(ui.data("_current"), "local_Many");
+            mainform m = ui.start();
+            m.Show();
+            Application.DoEvents();
+            // overdue boxes: one day for yesterday, 26 days (each with its grid line) for the late one
+            m.unit.SelectedIndex = 0;
+            m.dpx.Text = "4";
+            ui.call(m, "dpx_KeyDown", m.dpx, new KeyEventArgs(Keys.Return));
+            Bitmap b = new Bitmap(m.graphview.Width, m.graphview.Height);
+            m.graphview.DrawToBitmap(b, new Rectangle(0, 0, b.Width, b.Height));
+            Assert.Equal(26 * 5, overdue(b, 0));
+            Assert.Equal(5, overdue(b, 1));
+            // the vertical scroll bar moves the list's top row and the chart row for row, to
+            // the end, in the main window and in the report, with many phases and with few
+            scrolls(m.phaseview, m.vssync, m.graph);
+            ui.click(m, "titmreport_Click");
+            reportform r = mainform.repform;
+            r.Show();
+            ui.click(r, "btngo_Click");
+            scrolls(r.phaseview, r.vssync, r.graph);
+            r.Close();
+            m.projname.SelectedItem = "local_Few";
+            ui.call(m.vssync, "LargeIncrement");
+            Assert.Equal("A", m.phaseview.Items[0].Text);
+            // the whole window fits README's 1280 x 900 screen
+            Assert.True(m.Width <= 1280 && m.Height <= 900);
             m.Hide();
         }
     }

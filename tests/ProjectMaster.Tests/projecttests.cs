@@ -43,12 +43,19 @@ namespace ProjectMaster.Tests
             // the day count sets the end: the first day is day one
             Assert.Equal("2026-03-10", pf.projectview.Items[0].SubItems[12].Text);
             Assert.Equal("   Build", pf.projectview.Items[1].Text);
-            // drag the warning flag onto Design
+            // each of the four flags shows in the palette and can be dragged onto Design; the
+            // warning flag stays
             ListView status = ui.get<ListView>(pf, "status");
-            status.Items[2].Selected = true;
-            System.Drawing.Point p = pf.projectview.PointToScreen(new System.Drawing.Point(30, pf.projectview.Items[0].Bounds.Y + 5));
-            ui.call(pf, "projectview_DragDrop", pf.projectview, new DragEventArgs(new DataObject(status.SelectedItems), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
-            Assert.Equal(2, pf.projectview.Items[0].ImageIndex);
+            foreach (int f in new[] { 3, 0, 1, 2 })
+            {
+                System.Drawing.Rectangle r = status.Items[f].Bounds;
+                Assert.True(r.Top >= 0 && r.Bottom <= status.ClientSize.Height, "flag " + f + " hidden at " + r);
+                status.SelectedItems.Clear();
+                status.GetItemAt(r.X + r.Width / 2, r.Y + r.Height / 2).Selected = true;
+                System.Drawing.Point p = pf.projectview.PointToScreen(new System.Drawing.Point(30, pf.projectview.Items[0].Bounds.Y + 5));
+                ui.call(pf, "projectview_DragDrop", pf.projectview, new DragEventArgs(new DataObject(status.SelectedItems), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(f, pf.projectview.Items[0].ImageIndex);
+            }
             // move Test above Build, then save
             pf.projectview.Items[2].Selected = true;
             ui.click(pf, "up_Click");
@@ -79,6 +86,7 @@ namespace ProjectMaster.Tests
             ui.fresh();
             string a = ui.project("Alpha", "Owner", "0:Design,,,,,,,,,,,2025-01-01,2026-02-04,Phase");
             File.WriteAllText(a + "/Design.txt", "\"Date\",\"Notes\"");
+            string beta = ui.project("Beta", "Owner", "0:Build,,,,,,,,,,,2025-01-01,2025-02-04,Phase");
             string b = ui.project("Other", "Owner");
             File.WriteAllText(b + "/_permission", "someone,Owner\r\n" + mainform.login + ",Read / Write");
             string c = ui.project("Hidden", "Owner");
@@ -105,6 +113,18 @@ namespace ProjectMaster.Tests
             Assert.True(File.Exists(a + "/Plan.txt"));
             Assert.Equal("2026-02-04", pf.projectview.Items[0].SubItems[12].Text);
             Assert.False(File.Exists(a + "/Design.txt"), "notes not moved");
+
+            // saving another project leaves the shown one's phases; deleting it takes it from
+            // the main list
+            string[] shown = (string[])mainform.phases.Clone();
+            ui.get<ComboBox>(pf, "projname").Text = "Beta";
+            ui.call(pf, "loadproject");
+            ui.call(pf, "saveproject");
+            Assert.Equal(shown, mainform.phases);
+            ui.click(pf, "btnpdel_Click");
+            Assert.False(Directory.Exists(beta), "project folder kept");
+            Assert.DoesNotContain("local_Beta", m.projname.Items.Cast<object>().Select(o => o.ToString()));
+            Assert.Equal("local_Alpha", mainform.curproject);
 
             // deleting the current project removes its folder and the main window forgets it
             ui.click(pf, "btnpdel_Click");
