@@ -238,6 +238,7 @@ namespace ProjectMaster {
 
         private void refresh_Click(object sender, EventArgs e) {
             this.noteview.Items.Clear();
+            this.sals.Clear();
             this.getnotes();
         }
 
@@ -344,9 +345,9 @@ namespace ProjectMaster {
         private void savenotes() {
             this.noteview.Items.Clear();
             // Rebuilds the view with one unsplit row per note so that putcsv writes whole notes.
-            // Entries with no date are left out.
+            // Entries with no date or no text are left out.
             foreach (string[] sal in this.sals) {
-                if (sal[0] == "")
+                if (sal[0] == "" || sal[1] == "")
                     continue;
                 ListViewItem item = this.noteview.Items.Add(sal[0]);
                 item.SubItems.Add(sal[1]);

@@ -95,12 +95,36 @@ namespace ProjectMaster.Tests
             Assert.Equal(text, row[1]);
             Assert.Null(cs.GetNextRow());
             Assert.Equal("N", m.phaseview.Items[0].SubItems[1].Text);
-            // reopened: the note and a new row; read-only users get no new row and cannot edit
+            // reopened: the note and a new row; an edit undone by Clear and a save without a
+            // new note leave the file as it was
+            string saved = File.ReadAllText(file);
             nf = new noteform(file);
             Assert.Equal(2, ui.get<System.Collections.ArrayList>(nf, "sals").Count);
+            text = "discarded";
+            ui.dialog = edit;
+            ui.get<int[]>(nf, "idxs")[0] = 0;
+            ui.click(nf, "noteview_Click");
+            ui.click(nf, "refresh_Click");
+            Assert.Equal(2, ui.get<System.Collections.ArrayList>(nf, "sals").Count);
+            ui.click(nf, "save_Click");
+            Assert.Equal(saved, File.ReadAllText(file));
+            // a second note: a click on its row opens it, after the two rows of the first
+            text = "later";
+            ui.dialog = edit;
+            nf = new noteform(file);
+            ui.get<int[]>(nf, "idxs")[0] = 2;
+            ui.click(nf, "noteview_Click");
+            ui.click(nf, "save_Click");
+            nf = new noteform(file);
+            string opened = null;
+            ui.dialog = f => { opened = ((noteitemform)f).note.Text; f.Close(); };
+            ui.get<int[]>(nf, "idxs")[0] = 2;
+            ui.click(nf, "noteview_Click");
+            Assert.Equal("later", opened);
+            // read-only users get no new row and cannot edit
             mainform.curperm = 'r';
             nf = new noteform(file);
-            Assert.Equal(1, ui.get<System.Collections.ArrayList>(nf, "sals").Count);
+            Assert.Equal(2, ui.get<System.Collections.ArrayList>(nf, "sals").Count);
             ui.get<int[]>(nf, "idxs")[0] = 0;
             ui.click(nf, "noteview_Click");
             Assert.Equal("", nf.ssubitem.Text);
