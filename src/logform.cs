@@ -666,8 +666,10 @@ namespace ProjectMaster
             this.log.loglpp = d;
             this.log.lineNumber = this.log.loglpp * mainform.log.curpage;
             // Page pointers depend on the page size, so they are rebuilt before the page count is
-            // shown.
+            // shown; getptrs runs only with disable_ptr cleared.
+            this.log.disable_ptr = false;
             this.log.getptrs();
+            this.log.disable_ptr = true;
             lblcurpage.Text = this.log.logptrs.Count.ToString();
             this.log.getlog(logview);
         }
@@ -929,10 +931,11 @@ namespace ProjectMaster
                     // The open stream is closed first, so that the file can be deleted.
                     this.log.logfs[curidx].Close();
                     File.Delete(this.log.logfile[curidx]);
+                    // The list shows another log before it drops the deleted one.
+                    logsrc.Text = "Current log";
                     logsrc.Items.Remove(this.log.cursub);
                 }
                 catch { }
-                logsrc.Text = "Current log";
             }
         }
 
@@ -967,6 +970,8 @@ namespace ProjectMaster
             this.log.disable_ptr = true;
             this.log.getlog(logview);
             cnum = snum = -1;
+            // Delete is offered for a named log only.
+            btndelete.Enabled = this.log.curidx == 2;
         }
 
         private void spattern_KeyPress(object sender, KeyPressEventArgs e)

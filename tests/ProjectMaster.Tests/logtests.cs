@@ -18,6 +18,7 @@ namespace ProjectMaster.Tests
                 + (i < 20 ? now.AddDays(-40).AddMinutes(i) : now.AddHours(-1).AddSeconds(i)).ToString("yyyy-MM-dd HH:mm:ss")
                 + "\tentry " + i).ToArray();
             File.WriteAllText(dir + "/_log", string.Join(Environment.NewLine, lines) + Environment.NewLine);
+            File.WriteAllText(dir + "/_log.review", "3\t" + now.ToString("yyyy-MM-dd HH:mm:ss") + "\treviewed" + Environment.NewLine);
             ui.settings(10, "True", 11, "10", 14, "100");
             File.WriteAllText(ui.data("_current"), "local_Alpha");
             mainform m = ui.start();
@@ -30,6 +31,15 @@ namespace ProjectMaster.Tests
             Assert.Equal("3", lf.lblcurpage.Text);
             Assert.Equal(100, lf.logview.Items.Count);
             Assert.Equal("entry 20", lf.logview.Items[0].SubItems[2].Text);
+            // 200 lines a page make two pages, the second with the last 30 entries
+            ComboBox lpp = ui.get<ComboBox>(lf, "loglpp");
+            lpp.SelectedIndex = 1;
+            Assert.Equal("2", lf.lblcurpage.Text);
+            lf.curpage.Text = "2";
+            Assert.Equal(30, lf.logview.Items.Count);
+            Assert.Equal("entry 220", lf.logview.Items[0].SubItems[2].Text);
+            lpp.SelectedIndex = 0;
+            Assert.Equal("3", lf.lblcurpage.Text);
             lf.curpage.Text = "3";
             Assert.Equal(30, lf.logview.Items.Count);
             Assert.Equal("entry 249", lf.logview.Items[29].SubItems[2].Text);
@@ -68,9 +78,16 @@ namespace ProjectMaster.Tests
             selected = lf.logview.Items[3].SubItems[2].Text;
             ui.click(lf, "clearlevel_SelectedIndexChanged");
             Assert.Equal(selected, File.ReadAllLines(dir + "/_log").First().Split('\t')[2]);
-            // Delete removes the chosen log file
-            ui.click(lf, "btndelete_Click");
-            Assert.False(File.Exists(dir + "/_log"));
+            // Delete is offered for a named log and removes it after the question
+            Label del = ui.get<Label>(lf, "btndelete");
+            Assert.False(del.Enabled);
+            ComboBox src = ui.get<ComboBox>(lf, "logsrc");
+            src.SelectedItem = "review";
+            Assert.True(del.Enabled);
+            ui.call(del, "OnClick", EventArgs.Empty);
+            Assert.False(File.Exists(dir + "/_log.review"));
+            Assert.DoesNotContain("review", src.Items.Cast<object>());
+            Assert.False(del.Enabled);
             lf.Close();
         }
     }
