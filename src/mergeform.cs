@@ -278,6 +278,9 @@ namespace ProjectMaster
                 mainform.msge("You need to close Contact form first!");
                 return;
             } 
+            // A new target gets the two columns afresh.
+            toview.Columns.Clear();
+            fromview.Columns.Clear();
             toview.Columns.Add("Name");
             fromview.Columns.Add("Name");
             toview.Columns.Add("Contacts");

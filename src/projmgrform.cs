@@ -340,12 +340,12 @@ namespace ProjectMaster {
             // The folder browser opens on the parent of the stored path, so the user starts next
             // to the current ProjectMaster folder. idxs must already have been set by
             // cimview_MouseDown, which fires before the double-click.
-            fbdsvr.SelectedPath = lvi.SubItems[1].Text.Substring(0, (newpath = lvi.SubItems[1].Text).LastIndexOf
-                ('\\'));
+            fbdsvr.SelectedPath = lvi.SubItems[1].Text.Substring(0, (newpath = lvi.SubItems[1].Text).LastIndexOfAny
+                (new char[] { '\\', '/' }));
             if (fbdsvr.ShowDialog() == DialogResult.OK) {
                 if ((newpath = validpath()) != "") {
-                    lvi.SubItems[0].Text = newpath.Substring     (newpath.LastIndexOf
-                        ("\\"));
+                    lvi.SubItems[0].Text = newpath.Substring     (newpath.LastIndexOfAny
+                        (new char[] { '\\', '/' }));
                     lvi.SubItems[1].Text = newpath;
                     lvi.SubItems[2].Text = mainform.getpermission(newpath);
 

@@ -85,8 +85,9 @@ namespace ProjectMaster {
             for(i=0;i<subdirs.Length;i++) {
                 string dirpath;
                 dirpath=subdirs[i];
-                runversion.Items.Add(dirpath.Substring(dirpath.LastIndexOf('\\')+1));
+                runversion.Items.Add(dirpath.Substring(dirpath.LastIndexOfAny(new char[] { '\\', '/' })+1));
             }
+            runversion.Text=mainform.version;
 
             // Field positions must match the write order in saveinfo: 0 and 1 are version lines
             // not read here, 18 and 19 are blank, and 20 to 24 follow.
@@ -133,6 +134,7 @@ namespace ProjectMaster {
             // Handlers are attached only after loading, so filling the controls above neither
             // enables Save nor adds names to mod.
             btnsave.Enabled=false;
+            mod="";
             mailsvr.TextChanged+=new EventHandler(mailsvr_TextChanged);
             smtpsvr.TextChanged+=new EventHandler(smtpsvr_TextChanged);
             mymaddr.TextChanged+=new EventHandler(mymaddr_TextChanged);

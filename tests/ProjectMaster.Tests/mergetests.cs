@@ -42,6 +42,11 @@ namespace ProjectMaster.Tests
             ui.start();
             mergeform mf = open("Aliases");
             Assert.Single(mf.toview.Items);
+            // another target keeps one Name and one Contacts column
+            mf.toproj.SelectedItem = "local_Beta";
+            mf.toproj.SelectedItem = "local_Alpha";
+            Assert.Equal(new[] { "Name", "Contacts" }, mf.toview.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+            Assert.Equal(2, mf.fromview.Columns.Count);
             mf.fromproj.Text = "local_Beta";
             Assert.Equal(2, mf.fromview.Items.Count);
             // take all moves only the new name; the clash is taken by selection and asked about

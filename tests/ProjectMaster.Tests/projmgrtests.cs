@@ -65,6 +65,21 @@ namespace ProjectMaster.Tests
             Assert.Contains("You need to select ProjectMaster folder!", ui.messages);
             fbd.SelectedPath = pm;
             Assert.Equal(pm, ui.call(f, "validpath"));
+            // self-select lists the chosen folder's projects; a double-clicked entry is pointed
+            // at another ProjectMaster folder and saved
+            int listed = f.cimview.Items.Count;
+            ui.dialog = d => { fbd.SelectedPath = pm; d.DialogResult = DialogResult.OK; };
+            ui.click(f, "btncadd_Click");
+            Assert.Equal(listed + 2, f.cimview.Items.Count);
+            string pm2 = other(Path.Combine(ui.home, "moved"), "Read");
+            ui.call(f, "cimview_MouseDown", f.cimview, new MouseEventArgs(MouseButtons.Left, 1, 5, f.cimview.Items[0].Bounds.Y + 3, 0));
+            ui.dialog = d => { fbd.SelectedPath = pm2; d.DialogResult = DialogResult.OK; };
+            ui.click(f, "cimview_DoubleClick");
+            Assert.Null(ui.error);
+            Assert.EndsWith("ProjectMaster", f.cimview.Items[0].Text);
+            Assert.Equal(pm2, f.cimview.Items[0].SubItems[1].Text);
+            ui.click(f, "btncsave_Click");
+            Assert.Contains(pm2, File.ReadAllText(ui.data("_import")));
             // copy from other: the _import file replaces ours after asking
             ui.get<TextBox>(f, "fromfile").Text = ui.data("_import");
             File.Copy(ui.data("_import"), Path.Combine(root, "_import"));

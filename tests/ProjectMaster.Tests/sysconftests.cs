@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -88,12 +89,22 @@ namespace ProjectMaster.Tests
             {
                 c<TextBox>(f, "mailsvr").Text = "";
                 f = new sysconfform();
+                Assert.Equal("1.0", f.runversion.Text);
                 c<TextBox>(f, "mymaddr").Text = "me@x.org";
-                f.runversion.Text = "9.9";
+                f.runversion.SelectedItem = "9.9";
                 Assert.True(ui.get<Label>(f, "btnsave").Enabled);
                 ui.click(f, "btnsave_Click");
                 Assert.Equal("9.9", mainform.version);
                 Assert.Equal("9.9", File.ReadAllLines(mainform.sysconf)[1]);
+                // it stays after a restart and a later Save of another field, which alone is logged
+                mainform.version = "1.0";
+                m = ui.start();
+                Assert.Equal("9.9", mainform.version);
+                f = new sysconfform();
+                c<TextBox>(f, "yearpx").Text = "3";
+                ui.click(f, "btnsave_Click");
+                Assert.Equal("9.9", File.ReadAllLines(mainform.sysconf)[1]);
+                Assert.EndsWith("Modify Year Px fields in System Config!", File.ReadAllLines(ui.data("_log")).Last());
             }
             finally
             {
