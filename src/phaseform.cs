@@ -157,13 +157,14 @@ namespace ProjectMaster
             else
             {
                 item = mainform.pform.projectview.Items[pidx];
-                // Notes are stored in "<phase>.txt" in the project folder (the file the report
-                // opens), so renaming the phase moves that file.
-                string nf = mainform.notepath + "\\" + item.SubItems[0].Text.TrimStart() + ".txt";
+                // Notes are stored in "<phase>.txt" in the folder of the project being edited (the
+                // file the report opens), so renaming the phase moves that file.
+                string pd = mainform.projpath + "\\" + mainform.pform.projname.Text;
+                string nf = pd + "\\" + item.SubItems[0].Text.TrimStart() + ".txt";
                 try
                 {
                     if (item.SubItems[0].Text.TrimStart() != phase.Text && File.Exists(nf))
-                        File.Move(nf, mainform.notepath + "\\" + phase.Text + ".txt");
+                        File.Move(nf, pd + "\\" + phase.Text + ".txt");
                 }
                 catch (Exception ep)
                 {

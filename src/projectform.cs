@@ -56,7 +56,7 @@ namespace ProjectMaster {
         private Label btncadd;
         private Label btnprint;
         private Label period;
-        private ComboBox projname;
+        public ComboBox projname;
         private Label btnpdel;
 
         public projectform(string name) {

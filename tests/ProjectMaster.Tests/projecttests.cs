@@ -114,11 +114,19 @@ namespace ProjectMaster.Tests
             Assert.Equal("2026-02-04", pf.projectview.Items[0].SubItems[12].Text);
             Assert.False(File.Exists(a + "/Design.txt"), "notes not moved");
 
-            // saving another project leaves the shown one's phases; deleting it takes it from
-            // the main list
+            // renaming a phase of another project moves that project's notes, not the shown one's;
+            // saving it leaves the shown one's phases; deleting it takes it from the main list
             string[] shown = (string[])mainform.phases.Clone();
+            File.WriteAllText(a + "/Build.txt", "alpha");
+            File.WriteAllText(beta + "/Build.txt", "beta");
             ui.get<ComboBox>(pf, "projname").Text = "Beta";
             ui.call(pf, "loadproject");
+            mainform.phform = new phaseform(0, false, false);
+            ui.get<TextBox>(mainform.phform, "phase").Text = "Make";
+            Assert.True((bool)ui.call(mainform.phform, "saverec"));
+            Assert.Equal("beta", File.ReadAllText(beta + "/Make.txt"));
+            Assert.Equal("alpha", File.ReadAllText(a + "/Build.txt"));
+            Assert.False(File.Exists(a + "/Make.txt"), "shown project's notes moved");
             ui.call(pf, "saveproject");
             Assert.Equal(shown, mainform.phases);
             ui.click(pf, "btnpdel_Click");
