@@ -145,6 +145,8 @@ public void makegraph() {
 			gheight=483;
 		}	
 	}
+	// A taller chart shows the panel's own vertical bar, so its width overflows that much sooner.
+	else hssync.Visible=gwidth>780-SystemInformation.VerticalScrollBarWidth;
 		
 	vssync.Minimum=hssync.Minimum=0;
 	hssync.Maximum=graphhdr.Width=graphview.Width=(int)gwidth;
@@ -488,21 +490,25 @@ private void vssync_scroll(object sender, ScrollEventArgs e) {
 		return;
 	// Vertical scroll moves in whole rows of 25 pixels, so the list's top item and the chart stay
 	// aligned; it stops at the last row.
-	int x=Math.Min(e.NewValue/25, phaseview.Items.Count-1);
+	int n=phaseview.Items.Count, x=Math.Min(e.NewValue/25, n-1);
 	if (x < 0) return;
-	int y=phaseview.Items[0].Bounds.Y;
 	phaseview.TopItem=phaseview.Items[x];
+	// The chart's rows stand beside the list's rows where the list really is (it stops short at
+	// its last page); once the list shows its last row, that row's bar (pixels 8 to 16 of the
+	// row) shows whole above hssync, which overlaps the chart's foot by one more pixel. The
+	// panel's VerticalScroll.LargeChange is the height it shows above its own horizontal bar.
+	int y=graph.PointToScreen(Point.Empty).Y-phaseview.PointToScreen(phaseview.Items[0].Bounds.Location).Y;
+	if (phaseview.Items[n-1].Bounds.Bottom <= phaseview.ClientSize.Height) y=Math.Max(y, n*25-7-graph.VerticalScroll.LargeChange);
 	// AutoScrollPosition reads back negative, so Math.Abs is needed before assigning it; the other
-	// axis keeps its current offset. The chart moves as far as the list did, which stops short
-	// at its last page.
-	Point pt = new Point(Math.Abs(graph.AutoScrollPosition.X),Math.Abs(graph.AutoScrollPosition.Y)+y-phaseview.Items[0].Bounds.Y);
-	graph.AutoScrollPosition=pt;
+	// axis keeps its current offset.
+	graph.AutoScrollPosition=new Point(Math.Abs(graph.AutoScrollPosition.X),y);
 }
 private void hssync_scroll(object sender, ScrollEventArgs e) {
 	if (e.ScrollOrientation==ScrollOrientation.VerticalScroll || e.NewValue == e.OldValue)
 		return;
-	// The header and chart take the same horizontal offset so the date columns stay over the bars.
-	Point pt = new Point(e.NewValue,0);
+	// The header and chart take the same horizontal offset so the date columns stay over the bars;
+	// it stops where the narrower of the two stops, as their right edges lie under vssync.
+	Point pt = new Point(Math.Max(0,Math.Min(e.NewValue,graphview.Width-graph.Width)),0);
 	ghdr.AutoScrollPosition=pt;
 	pt.Y=Math.Abs(graph.AutoScrollPosition.Y);
 	graph.AutoScrollPosition=pt;

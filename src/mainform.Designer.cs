@@ -227,15 +227,15 @@ namespace ProjectMaster
             // 
             // vssync
             // 
-            this.vssync.Location = new System.Drawing.Point(1207, 100);
+            this.vssync.Location = new System.Drawing.Point(1207, 88);
             this.vssync.Name = "vssync";
-            this.vssync.Size = new System.Drawing.Size(15, 507);
+            this.vssync.Size = new System.Drawing.Size(15, 543);
             // 
             // hssync
             // 
-            this.hssync.Location = new System.Drawing.Point(445, 610);
+            this.hssync.Location = new System.Drawing.Point(443, 614);
             this.hssync.Name = "hssync";
-            this.hssync.Size = new System.Drawing.Size(762, 17);
+            this.hssync.Size = new System.Drawing.Size(764, 17);
             this.hssync.SmallChange = 10;
             // 
             // almtimer

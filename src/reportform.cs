@@ -218,19 +218,22 @@ namespace ProjectMaster
 		void vssync_scroll(object sender, ScrollEventArgs e)
 		{
 			if (e.NewValue == e.OldValue) return;
-			int idx, y;
-			// Each list row is taken as 25 pixels, so scroll value 250 shows item 10 at the top
-			// and moves the chart to y = 250; both stop where the list stops at its last page.
-			if ((idx = Math.Min(e.NewValue / 25, phaseview.Items.Count - 1)) < 0) return;
-			y = phaseview.Items[0].Bounds.Y;
+			int idx, y, n = phaseview.Items.Count;
+			// Each list row is taken as 25 pixels, so scroll value 250 shows item 10 at the top;
+			// the chart's rows stand beside the list's rows where the list stops at its last page,
+			// and then the last row's bar (pixels 8 to 16 of the row) shows whole above hssync
+			// (LargeChange is the height the chart panel shows above its own horizontal bar).
+			if ((idx = Math.Min(e.NewValue / 25, n - 1)) < 0) return;
 			phaseview.TopItem = phaseview.Items[idx];
-			System.Drawing.Point pt = new System.Drawing.Point(Math.Abs(graph.AutoScrollPosition.X), Math.Abs(graph.AutoScrollPosition.Y) + y - phaseview.Items[0].Bounds.Y);
-			graph.AutoScrollPosition = pt;
+			y = graph.PointToScreen(Point.Empty).Y - phaseview.PointToScreen(phaseview.Items[0].Bounds.Location).Y;
+			if (phaseview.Items[n - 1].Bounds.Bottom <= phaseview.ClientSize.Height) y = Math.Max(y, n * 25 - 7 - graph.VerticalScroll.LargeChange);
+			graph.AutoScrollPosition = new Point(Math.Abs(graph.AutoScrollPosition.X), y);
 		}
 		void hssync_scroll(object sender, ScrollEventArgs e)
 		{
 			if (e.ScrollOrientation == System.Windows.Forms.ScrollOrientation.VerticalScroll || e.NewValue == e.OldValue) return;
-			var pt = new Point(e.NewValue, 0);
+			// Both stop where the narrower of header and chart stops; their right edges lie under vssync.
+			var pt = new Point(Math.Max(0, Math.Min(e.NewValue, graphview.Width - graph.Width)), 0);
 			graphHeader.AutoScrollPosition = pt;
 			// AutoScrollPosition reads back negative, so its absolute value keeps the current
 			// vertical offset.
@@ -358,9 +361,9 @@ namespace ProjectMaster
 			// hssync
 			// 
 			this.hssync.LargeChange = 101;
-			this.hssync.Location = new Point(445, 590);
+			this.hssync.Location = new Point(443, 590);
 			this.hssync.Name = "hssync";
-			this.hssync.Size = new Size(762, 17);
+			this.hssync.Size = new Size(764, 17);
 			this.hssync.SmallChange = 10;
 			this.hssync.TabIndex = 90;
 			// 
@@ -369,7 +372,7 @@ namespace ProjectMaster
 			this.vssync.LargeChange = 101;
 			this.vssync.Location = new Point(1207, 64);
 			this.vssync.Name = "vssync";
-			this.vssync.Size = new Size(15, 542);
+			this.vssync.Size = new Size(15, 543);
 			this.vssync.TabIndex = 88;
 			// 
 			// label5

@@ -48,15 +48,25 @@ namespace ProjectMaster.Tests
             return red.Length < 2 ? 0 : red[1] - red[0];
         }
 
-        static void scrolls(ListView lv, VScrollBar sb, Panel chart)
+        static void scrolls(ListView lv, VScrollBar sb, HScrollBar hs, Panel chart, Panel header)
         {
-            int top = lv.Items[0].Bounds.Y;
+            // the sync bars lie over the chart panel's own scroll bars, so a user reaches only them
+            Assert.True(hs.Visible && hs.Left <= chart.Left && hs.Right >= sb.Left && hs.Bottom >= chart.Bottom &&
+                sb.Bottom >= chart.Bottom && sb.Right >= chart.Parent.ClientSize.Width, "chart's own bars reachable");
+            int y0 = chart.PointToScreen(Point.Empty).Y;
             ui.call(sb, "LargeIncrement");
             Assert.Equal(16, lv.TopItem.Index);
-            Assert.Equal(16 * 25, -chart.AutoScrollPosition.Y);
+            // each chart row stands beside its list row
+            Assert.Equal(lv.PointToScreen(lv.Items[16].Bounds.Location).Y, y0 + chart.AutoScrollPosition.Y + 16 * 25);
             ui.call(sb, "LargeIncrement");
-            Assert.True(lv.TopItem.Index > 16);
-            Assert.Equal(lv.Items[0].Bounds.Y - top, chart.AutoScrollPosition.Y);
+            // at the end the last row's bar (9 pixels from 8 into the row) shows whole above hssync
+            int n = lv.Items.Count, bar = y0 + chart.AutoScrollPosition.Y + n * 25 - 17;
+            Rectangle row = lv.RectangleToScreen(lv.Items[n - 1].Bounds);
+            Assert.True(bar >= row.Top && bar + 9 <= Math.Min(row.Bottom, hs.Parent.PointToScreen(hs.Location).Y), "last bar at " + bar + " for " + row);
+            // hssync takes the chart and its date header together to the end
+            for (int i = 0; i < 30; i++) ui.call(hs, "LargeIncrement");
+            Assert.Equal(chart.Controls[0].Width - chart.Width, -chart.AutoScrollPosition.X);
+            Assert.Equal(header.AutoScrollPosition.X, chart.AutoScrollPosition.X);
         }
 
         [Fact]
@@ -81,14 +91,17 @@ namespace ProjectMaster.Tests
             m.graphview.DrawToBitmap(b, new Rectangle(0, 0, b.Width, b.Height));
             Assert.Equal(26 * 5, overdue(b, 0));
             Assert.Equal(5, overdue(b, 1));
-            // the vertical scroll bar moves the list's top row and the chart row for row, to
-            // the end, in the main window and in the report, with many phases and with few
-            scrolls(m.phaseview, m.vssync, m.graph);
+            // the scroll bars move the chart row for row with the list and column for column with
+            // its dates, to the end, in the main window and in the report, for a tall, wide chart
+            // (the report's first Go draws a short, narrow one), and a short one keeps its rows
+            m.dpx.Text = "20";
+            ui.call(m, "dpx_KeyDown", m.dpx, new KeyEventArgs(Keys.Return));
+            scrolls(m.phaseview, m.vssync, m.hssync, m.graph, m.ghdr);
             ui.click(m, "titmreport_Click");
             reportform r = mainform.repform;
             r.Show();
             ui.click(r, "btngo_Click");
-            scrolls(r.phaseview, r.vssync, r.graph);
+            scrolls(r.phaseview, r.vssync, r.hssync, r.graph, r.graphHeader);
             r.Close();
             m.projname.SelectedItem = "local_Few";
             ui.call(m.vssync, "LargeIncrement");
