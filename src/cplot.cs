@@ -507,7 +507,8 @@ private void hssync_scroll(object sender, ScrollEventArgs e) {
 	if (e.ScrollOrientation==ScrollOrientation.VerticalScroll || e.NewValue == e.OldValue)
 		return;
 	// The header and chart take the same horizontal offset so the date columns stay over the bars;
-	// it stops where the narrower of the two stops, as their right edges lie under vssync.
+	// it stops at the chart's width less the panel's, which both reach even beside their own
+	// vertical bars (the last pixels lie under vssync).
 	Point pt = new Point(Math.Max(0,Math.Min(e.NewValue,graphview.Width-graph.Width)),0);
 	ghdr.AutoScrollPosition=pt;
 	pt.Y=Math.Abs(graph.AutoScrollPosition.Y);

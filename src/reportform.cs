@@ -232,7 +232,8 @@ namespace ProjectMaster
 		void hssync_scroll(object sender, ScrollEventArgs e)
 		{
 			if (e.ScrollOrientation == System.Windows.Forms.ScrollOrientation.VerticalScroll || e.NewValue == e.OldValue) return;
-			// Both stop where the narrower of header and chart stops; their right edges lie under vssync.
+			// Both stop at the chart's width less the panel's, which header and chart reach even
+			// beside their own vertical bars (the last pixels lie under vssync).
 			var pt = new Point(Math.Max(0, Math.Min(e.NewValue, graphview.Width - graph.Width)), 0);
 			graphHeader.AutoScrollPosition = pt;
 			// AutoScrollPosition reads back negative, so its absolute value keeps the current
