@@ -82,7 +82,7 @@ namespace ProjectMaster
                 if(tb != null) tb.Dispose();
                 tb=mainform.mform.setnewtb(chview,itm.SubItems[1].Bounds.X+6,itm.SubItems[1].Bounds.Y);
                 tb.Width=chview.Columns[1].Width;
-                tb.Text=itm.SubItems[idxs[1]].Text;
+                tb.Text=itm.SubItems[1].Text;
                 tb.KeyDown += new KeyEventHandler(tb_KeyDown);
             } catch {
             }

@@ -212,7 +212,7 @@ namespace ProjectMaster {
             this.niform.ShowDialog();
             // An empty edit leaves the note unchanged. Otherwise the note is updated, Save is
             // enabled and the view is rebuilt.
-            if (this.ssubitem.Text != "" && this.ssubitem.Text.CompareTo(sal[1]) != 0) {
+            if (this.ssubitem.Text != "" && this.ssubitem.Text.CompareTo(((string[])this.sals[this.sidx])[1]) != 0) {
                 sal = (string[])this.sals[this.sidx];
                 sal[1] = this.ssubitem.Text;
                 this.sals[this.sidx] = (object)sal;
@@ -338,8 +338,9 @@ namespace ProjectMaster {
                 li.Text = sal[0];
                 li = this.expsubitem(li, sal[1]);
             }
-            // Removes the blank trailing row that expsubitem leaves behind.
-            li.Remove();
+            // Removes the blank trailing row that expsubitem leaves behind; a last note without
+            // text (the new one) keeps its dated row.
+            if (li.Text == "") li.Remove();
         }
 
         private void savenotes() {

@@ -83,7 +83,7 @@ namespace ProjectMaster {
             // Read-only users can still view and print, but every control that edits phases or
             // flags is disabled.
             if (mainform.curperm == 'r' || mainform.rdonly) {//read-only
-                this.btncadd.Enabled = this.btnsave.Enabled = this.btnclear.Enabled =
+                this.btncadd.Enabled = this.btnsave.Enabled = this.btnclear.Enabled = this.btnpdel.Enabled =
                 this.up.Enabled = this.down.Enabled = this.delete.Enabled = this.status.Enabled = false;
                 this.label3.Visible = false;
             }
@@ -326,7 +326,8 @@ namespace ProjectMaster {
             }catch{mainform.msge("Failed to load " + projname.Text + " project!");}
             if (startdt != "")
                 period.Text = startdt + "  -  " + enddt;
-            btnpdel.Enabled = true;
+            // Delete is offered only where editing is (btncadd is disabled for read-only users).
+            btnpdel.Enabled = btncadd.Enabled;
             btnsave.Enabled = false;
         }
         private bool saveproject() {
@@ -380,9 +381,10 @@ namespace ProjectMaster {
             if (!mainform.savefile(curpath, outs))
                 mainform.msgewe(projname.Text);
             else {
-                // If this project is the one shown in the main form, that form's phases, project
-                // view and graph are rebuilt from the saved text.
-                if (mainform.mform.projname.Text == "local_" + projname.Text) {
+                // If the project whose file was written (curpath, which stays on the loaded project
+                // when another one is chosen) is the one shown in the main form, that form's
+                // phases, project view and graph are rebuilt from the saved text.
+                if (curpath.Insert(mainform.projpath.Length + 1, "local_") == mainform.projpath + "\\" + mainform.mform.projname.Text + "\\_project") {
                     mainform.phases = outs.Replace("\r\n", "\n").Split('\n');
                     mainform.mform.makeproject();
                     mainform.mform.gplot.makegraph();
@@ -405,7 +407,7 @@ namespace ProjectMaster {
         private void btnpdel_Click(object sender, EventArgs e) {
             string d;
             // Deletion removes the whole project folder recursively and needs confirmation.
-            if (projname.Text == null || !Directory.Exists(d = mainform.projpath + "\\" + projname.Text) ||
+            if (projname.Text == "" || !Directory.Exists(d = mainform.projpath + "\\" + projname.Text) ||
                 mainform.msgqdel(projname.Text) != DialogResult.Yes)
                 return;
             Directory.Delete(d, true);
@@ -435,12 +437,12 @@ namespace ProjectMaster {
         }
         private void projname_KeyPress(object sender, KeyPressEventArgs e) {
             // Enter only reassigns the text; any other key marks the list as changed so a typed
-            // new name can be saved as a new project.
+            // new name can be saved as a new project, unless the form is read-only.
             if (e.KeyChar == (char)13) {
                 if (projname.Items.Contains(projname.Text))
                     projname.Text = projname.Text;
             }
-            else btnsave.Enabled = true;
+            else btnsave.Enabled = btncadd.Enabled;
         }
         private void projectview_KeyPress(object sender, KeyPressEventArgs e) {
             // Character 1 is Ctrl+A.

@@ -20,12 +20,14 @@ namespace ProjectMaster
         {
             InitializeComponent();
             button1.Text = btext;button2.Text = btext2;button3.Text = btext3;
+            // Closing without a button (Alt+F4) leaves no choice.
+            mainform.selectnum = -1;
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // selectnum is written only by these buttons. The control box is hidden, so closing
-            // always goes through one of them.
+            // selectnum is set by these buttons; the control box is hidden, but Alt+F4 still
+            // closes the form with the -1 set on opening.
             mainform.selectnum = 0;
             this.Close();
         }

@@ -104,6 +104,9 @@ namespace ProjectMaster.Tests
             // renaming the phase moves its notes file
             projectform pf = new projectform("");
             mainform.pform = pf;
+            // Delete with no project named deletes nothing
+            ui.click(pf, "btnpdel_Click");
+            Assert.True(Directory.Exists(a), "projects deleted");
             ui.get<ComboBox>(pf, "projname").Text = "Alpha";
             ui.call(pf, "loadproject");
             pf.projectview.Items[0].Selected = true;
@@ -116,10 +119,12 @@ namespace ProjectMaster.Tests
 
             // renaming a phase of another project moves that project's notes, not the shown one's;
             // saving it leaves the shown one's phases; deleting it takes it from the main list
-            string[] shown = (string[])mainform.phases.Clone();
             File.WriteAllText(a + "/Build.txt", "alpha");
             File.WriteAllText(beta + "/Build.txt", "beta");
+            // choosing Beta saves the pending rename into Alpha, the shown project
             ui.get<ComboBox>(pf, "projname").Text = "Beta";
+            Assert.StartsWith("0:Plan,", mainform.phases[0]);
+            string[] shown = (string[])mainform.phases.Clone();
             ui.call(pf, "loadproject");
             mainform.phform = new phaseform(0, false, false);
             ui.get<TextBox>(mainform.phform, "phase").Text = "Make";
@@ -129,6 +134,14 @@ namespace ProjectMaster.Tests
             Assert.False(File.Exists(a + "/Make.txt"), "shown project's notes moved");
             ui.call(pf, "saveproject");
             Assert.Equal(shown, mainform.phases);
+            // choosing another project saves the pending edit to the edited one, not the shown one
+            mainform.phform = new phaseform(0, false, false);
+            ui.get<TextBox>(mainform.phform, "phase").Text = "Made";
+            Assert.True((bool)ui.call(mainform.phform, "saverec"));
+            ui.get<ComboBox>(pf, "projname").SelectedItem = "Alpha";
+            Assert.Equal(shown, mainform.phases);
+            Assert.StartsWith("0:Made,", File.ReadAllText(beta + "/_project"));
+            ui.get<ComboBox>(pf, "projname").SelectedItem = "Beta";
             ui.click(pf, "btnpdel_Click");
             Assert.False(Directory.Exists(beta), "project folder kept");
             Assert.DoesNotContain("local_Beta", m.projname.Items.Cast<object>().Select(o => o.ToString()));
@@ -143,10 +156,16 @@ namespace ProjectMaster.Tests
             pf.Dispose();
 
             // a read-only project can be viewed but not edited
+            ui.project("Gamma", "Owner", "0:Plan,,,,,,,,,,,2025-01-01,2025-02-04,Phase");
             mainform.curperm = 'r';
             pf = new projectform("");
             Assert.False(pf.btnsave.Enabled, "save enabled");
             Assert.False(ui.get<Label>(pf, "btncadd").Enabled);
+            ui.get<ComboBox>(pf, "projname").Text = "Gamma";
+            ui.call(pf, "loadproject");
+            ui.call(pf, "projname_KeyPress", pf, new KeyPressEventArgs('x'));
+            Assert.False(pf.btnsave.Enabled, "save enabled by a key");
+            Assert.False(ui.get<Label>(pf, "btnpdel").Enabled, "delete enabled");
             pf.Dispose();
         }
     }

@@ -104,6 +104,7 @@ namespace ProjectMaster.Tests
             ui.dialog = edit;
             ui.get<int[]>(nf, "idxs")[0] = 0;
             ui.click(nf, "noteview_Click");
+            Assert.Equal(2, nf.noteview.Items.Count);
             ui.click(nf, "refresh_Click");
             Assert.Equal(2, ui.get<System.Collections.ArrayList>(nf, "sals").Count);
             ui.click(nf, "save_Click");
