@@ -139,14 +139,13 @@ namespace ProjectMaster
 				string line;
 
 				while (!logsr[curidx].EndOfStream) {
-					// The first pass uppercases each line, so callers need to pass an uppercase
-					// pattern for it to match; the second pass from the file start compares case
-					// as given.
+					// Both passes uppercase each line, so callers need to pass an uppercase
+					// pattern for it to match.
 					line = logsr[curidx].ReadLine().ToUpper();
 					lidx++;
 					// A one-character pattern matches only the first character, which is the level
 					// digit, so "1" finds errors.
-					if (sl == 1 && line[0] == pat[0] ||
+					if (sl == 1 && line != "" && line[0] == pat[0] ||
 						sl > 1 && line.Contains(pat)) {
 						curpage = lidx / loglpp;
 						udcurpage(curpage + 1);
@@ -158,9 +157,9 @@ namespace ProjectMaster
 				logsr[curidx].BaseStream.Seek(0, SeekOrigin.Begin);
 				lidx = -1;
 				while (!logsr[curidx].EndOfStream) {
-					line = logsr[curidx].ReadLine();
+					line = logsr[curidx].ReadLine().ToUpper();
 					lidx++;
-					if (sl == 1 && line[0] == pat[0] ||
+					if (sl == 1 && line != "" && line[0] == pat[0] ||
 						sl > 1 && line.Contains(pat)) {
 						curpage = lidx / loglpp;
 						udcurpage(curpage + 1);
@@ -237,9 +236,8 @@ namespace ProjectMaster
 					FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
 			} catch {
 				mainform.msgefe(logfile[idx]);
+				return;
 			}
-			// If the open failed, logfs[idx] stays closed or null, and the StreamReader
-			// constructor throws here.
 			logsr[idx] = new StreamReader(logfs[idx]);
 			logsw[idx] = new StreamWriter(logfs[idx]);
 			// Writes always append; the reader shares this stream, so readers must reseek before
@@ -604,8 +602,8 @@ namespace ProjectMaster
 				// set back to true.
 				if (mform.InvokeRequired && ft) {
 					ft = false;
-					bglog(idx, level, msg);
 					filelock[idx] = false;
+					bglog(idx, level, msg);
 					return;
 				}
 			} catch { }
@@ -614,6 +612,8 @@ namespace ProjectMaster
 			try {
 				// Line format is level, tab, timestamp, tab, message; checklog, findentry and
 				// addlog split on these tabs.
+				// The reader may have left the shared stream mid-file, so writes go to its end.
+				logsw[idx].BaseStream.Seek(0, SeekOrigin.End);
 				logsw[idx].WriteLine(level + "\t" + dtf + "\t" + msg);
 				logsw[idx].Flush();
 			} catch { }

@@ -778,7 +778,7 @@ namespace ProjectMaster
                 idx = this.log.searchlog(pat, cnum);
                 if (cnum < 0) snum = idx;
                 if (idx >= 0) cnum = idx;
-                if (cnum < 0)
+                if (idx < 0)
                 {
                     System.Console.Beep();
                     MessageBox.Show("No match found!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -935,7 +935,10 @@ namespace ProjectMaster
                     logsrc.Text = "Current log";
                     logsrc.Items.Remove(this.log.cursub);
                 }
-                catch { }
+                catch (Exception ep)
+                {
+                    mainform.msge("Cannot delete " + fp + "!\r\n" + ep.Message);
+                }
             }
         }
 
@@ -944,7 +947,7 @@ namespace ProjectMaster
             // Selection changes made while the combo is disabled (during construction) are
             // ignored.
             if (!logsrc.Enabled) return;
-            if (logsrc.Text == "Global log") this.log.curidx = 0;
+            if (logsrc.Text == "Global log") this.log.curidx = curidx = 0;
             else if (logsrc.Text == "Current log")
             {
                 if (string.IsNullOrEmpty(mainform.curproject))

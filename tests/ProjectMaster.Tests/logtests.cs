@@ -56,6 +56,17 @@ namespace ProjectMaster.Tests
             sp.Text = "x";
             ui.click(lf, "btnsearch_Click");
             Assert.Contains("Invalid character", ui.messages);
+            // lower-case text on an earlier page is found when the search goes round; text found
+            // nowhere says so
+            lf.curpage.Text = "1";
+            foreach (string t in new[] { "entry 50", "nowhere" })
+            {
+                sp.Text = t;
+                ui.click(lf, "btnsearch_Click");
+                ui.click(lf, "btnsearch_Click");
+                Assert.Equal("1", lf.curpage.Text);
+            }
+            Assert.Contains("No match found", ui.messages);
             // clear the warnings, then the entries before a selected one
             lf.curpage.Text = "1";
             ComboBox cl = ui.get<ComboBox>(lf, "clearlevel");
