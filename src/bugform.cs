@@ -279,9 +279,10 @@ namespace ProjectMaster
             } catch(Exception ed) {
                 attach.Text=origatt;
                 MessageBox.Show(ed.Message+"\r\nSend bug report failed !");
+                // The form stays open with the report, which is not logged as sent.
+                return;
             }
-            // Runs whether or not the send succeeded. bugform_FormClosed clears the same
-            // reference.
+            // Runs once the send succeeded. bugform_FormClosed clears the same reference.
             mainform.bform=null;
             string lmsg="send bug report";
             if(attach.Text != "") lmsg+=" with "+attach.Text;

@@ -171,14 +171,15 @@ namespace ProjectMaster {
 
             // An invalid mail address aborts the save before any setting is touched.
             if (!mainform.validmail(mymaddr.Text,"Mail Address")) return;
+            Int16[] px=new Int16[5];
             try {
                 // Each value must fit Int16 (-32768..32767); "40000" throws and shows the message.
-                // Scales parsed before a failing one are already stored in dps.
-                mainform.dps[0]=Convert.ToInt16(daypx.Text);
-                mainform.dps[1]=Convert.ToInt16(weekpx.Text);
-                mainform.dps[2]=Convert.ToInt16(monthpx.Text);
-                mainform.dps[3]=Convert.ToInt16(quarterpx.Text);
-                mainform.dps[4]=Convert.ToInt16(yearpx.Text);
+                // The scales go into dps only once every value has passed.
+                px[0]=Convert.ToInt16(daypx.Text);
+                px[1]=Convert.ToInt16(weekpx.Text);
+                px[2]=Convert.ToInt16(monthpx.Text);
+                px[3]=Convert.ToInt16(quarterpx.Text);
+                px[4]=Convert.ToInt16(yearpx.Text);
                 // Parsed only to reject a bad port here; applyconfig converts it again and relies
                 // on this check.
                 Convert.ToInt16(smtpport.Text);
@@ -187,11 +188,19 @@ namespace ProjectMaster {
                 mainform.msgeval("Px / Unit or Smtp Port");
                 return;
             }
+            try {
+                Convert.ToInt16(loglpp.Text);
+            }
+            catch {
+                mainform.msgeval("Lines / Page");
+                return;
+            }
             // Entries containing "http:" are taken as web addresses and not checked on disk.
             if (mailsvr.Text!="" && mailsvr.Text.IndexOf("http:")<0 && !File.Exists(mailsvr.Text)) {
                 mainform.msge("Invalid mail server path!");
                 return;
             }
+            px.CopyTo(mainform.dps,0);
 
             try {
                 // Line order is the file format read back by the constructor; adding a field means
@@ -291,7 +300,7 @@ namespace ProjectMaster {
             // The level index becomes a single digit character, e.g. index 2 gives '2'.
             mainform.log.vlevel=(vlevel.SelectedIndex==0?4:vlevel.SelectedIndex).ToString()[0];
             mainform.log.saveday=saveday.Text;
-            // loglpp has no save-time check, so non-numeric text throws here.
+            // saveinfo has checked that loglpp is a number.
             mainform.log.loglpp=Convert.ToInt16(loglpp.Text);
 
             mainform.mailsvr=mailsvr.Text;

@@ -135,13 +135,21 @@ namespace ProjectMaster.Tests
             ui.get<TextBox>(b, "attach").Text = att;
             ui.get<CheckBox>(b, "loginc").Checked = true;
             ui.get<CheckBox>(b, "attachproj").Checked = true;
+            // a failed send keeps the report and is not logged as sent
+            int port = mainform.smtpport;
+            mainform.smtpport = 1;
+            ui.click(b, "btnmail_Click");
+            mainform.smtpport = port;
+            Assert.Contains("Send bug report failed", ui.messages);
+            Assert.Equal(att, ui.get<TextBox>(b, "attach").Text);
+            Assert.DoesNotContain("send bug report", File.ReadAllText(ui.data("_log")));
             ui.click(b, "btnmail_Click");
             string mail = received().Single();
             Assert.Contains("Subject: It broke on ProjectMaster [ " + mainform.version + " ]", mail);
             Assert.Contains("filename=shot.txt", mail);
             Assert.Contains("filename=log", mail);
             Assert.Contains("filename=_project", mail);
-            Assert.Equal("2", File.ReadAllText(ui.data("temp/bugnum")));
+            Assert.Equal("3", File.ReadAllText(ui.data("temp/bugnum")));
         }
     }
 }

@@ -73,6 +73,10 @@ namespace ProjectMaster.Tests
             ui.click(f, "btnsave_Click");
             Assert.Contains("Invalid Px / Unit or Smtp Port value!", ui.messages);
             c<TextBox>(f, "daypx").Text = "20";
+            f.loglpp.Text = "many";
+            ui.click(f, "btnsave_Click");
+            Assert.Contains("Invalid Lines / Page value!", ui.messages);
+            f.loglpp.Text = "100";
             c<TextBox>(f, "mymaddr").Text = "nobody";
             ui.click(f, "btnsave_Click");
             Assert.Contains("Invalid Mail Address value!", ui.messages);
