@@ -127,7 +127,7 @@ namespace ProjectMaster {
 		}
 		/// <summary>
 		/// The timer fires on a worker thread, so the update is marshalled to the UI thread; a
-		/// failed Invoke, such as after the window is gone, is ignored.
+		/// failed Invoke, such as a tick that comes as the window closes, is ignored.
 		/// </summary>
 		private void schedelapsed(Object source, ElapsedEventArgs e) {
 			if (counter >= 0) {
@@ -141,6 +141,7 @@ namespace ProjectMaster {
 			Close();
 		}
 		private void alarmform_FormClosed(object sender, FormClosedEventArgs e) {
+			udtimer.Dispose();
 			if (wmp != null) wmp.close();
 			if (beepproc != null) {
 				// The flag ends the loop if the thread is between notes; it is volatile so the

@@ -199,9 +199,9 @@ public void ghpaint(PaintEventArgs e) {
 					e.Graphics.DrawString(weeks[i], arial7, Brushes.Black, x, top+6, StringFormat.GenericDefault);
 					pd.X=pt.X=x;
 					e.Graphics.DrawLine(lgpen, pt, pd);
-					j=0;
 					k++; 
 				}
+				j=0;
 				x=(int)(k*DayPixels)+k;
 				pd.X=pt.X=x;
 				e.Graphics.DrawString("S", arial7, Brushes.Black, x, top+6, StringFormat.GenericDefault);
@@ -215,7 +215,7 @@ public void ghpaint(PaintEventArgs e) {
 			k=0;
 			int xoff=0;
 			if (j>0) {
-				k = 6-j;
+				k = 7-j;
 				x=xoff=(int)(k*DayPixels);
 				pd.X=pt.X=x;
 				e.Graphics.DrawLine(gpen, pt, pd);
@@ -286,7 +286,7 @@ public void gpaint(PaintEventArgs e) {
 	// must paint before the header shows them.
 	mal.Clear();
 	rec=new Rectangle(0,0,(int)gwidth,(int)gheight);
-	e.Graphics.FillRectangle(new SolidBrush(Color.White), rec);
+	e.Graphics.FillRectangle(Brushes.White, rec);
 	try {
 		bottom=rh=phaseview.Items.Count * 25;
 	}

@@ -9,7 +9,7 @@ namespace ProjectMaster
 	public class reportform : Form
 	{
 		noteform nform;
-		int[] idxs;
+		int[] idxs = new int[2];
 		string gsd,ged;
 		Label btnprint;
 		private Label label5;
@@ -172,6 +172,7 @@ namespace ProjectMaster
 					try {
 						nform = new noteform(notefile);
 						nform.ShowDialog();
+						nform.Dispose();
 						if (File.Exists(notefile) && l0.SubItems[col].Text == "") {
 							l0.UseItemStyleForSubItems = false;
 							l0.SubItems[col].Font = mainform.nfont;
@@ -184,8 +185,8 @@ namespace ProjectMaster
 					catch (Exception es) {
 						MessageBox.Show(es.Message + " [ " + notefile + " ]");
 					}
-					// The note is logged when its write time is earlier than one minute from now.
-					if (File.GetLastWriteTime(notefile) < DateTime.Now + new TimeSpan(0,1,0)) {
+					// The note is logged when it was written within the last minute.
+					if (File.GetLastWriteTime(notefile) > DateTime.Now - new TimeSpan(0,1,0)) {
 						mainform.log.LogInfo(0, "Modified " + notefile + " note in " + p.name + " Project");
 					}
 					break;
@@ -254,6 +255,7 @@ namespace ProjectMaster
 			p.titlepanel = graphhdr;
 			fprint f = new fprint(p);
 			f.ShowDialog();
+			f.Dispose();
 		}
 		void unit_SelectedIndexChanged(object sender, EventArgs e)
 		{

@@ -110,6 +110,7 @@ namespace ProjectMaster.Tests
             Assert.NotEqual(first, total.Text);
             ui.click(a, "ok_Click");
             Assert.Null(mainform.almform);
+            Assert.False(ui.get<System.Timers.Timer>(a, "udtimer").Enabled, "clock still ticking");
             // once only
             ui.click(m, "almtimer_Tick");
             Assert.Null(mainform.almform);

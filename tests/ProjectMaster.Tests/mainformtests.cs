@@ -36,6 +36,16 @@ namespace ProjectMaster.Tests
             ui.call(m.hssync, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 0, 120, ScrollOrientation.HorizontalScroll));
             Assert.Equal(-120, m.graph.AutoScrollPosition.X);
             Assert.Equal(-120, m.ghdr.AutoScrollPosition.X);
+            // in weeks from a Sunday the header's day after that Sunday is a Monday, not another S
+            m.dtpstart.Value = new DateTime(2026, 1, 4);
+            m.unit.SelectedIndex = 1;
+            m.gplot.dspgraph();
+            m.dpx.Text = "20";
+            ui.call(m, "dpx_KeyDown", m.dpx, new KeyEventArgs(Keys.Return));
+            Bitmap b = new Bitmap(m.graphhdr.Width, m.graphhdr.Height);
+            m.graphhdr.DrawToBitmap(b, new Rectangle(0, 0, b.Width, b.Height));
+            Func<int, string> label = x0 => string.Concat(Enumerable.Range(18, 14).SelectMany(y => Enumerable.Range(x0 + 1, 12).Select(x => b.GetPixel(x, y).R < 128 ? "#" : ".")));
+            Assert.NotEqual(label(0), label(21));
             m.Hide();
         }
 
