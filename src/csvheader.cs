@@ -69,8 +69,8 @@ namespace ProjectMaster
             csv = new CsvStream();
             csv.setstream(new StringReader(content));
             // A mapping is found only on an exact match. With no match the name stays empty, and
-            // selectxref falls back to matching headers by name.
-            if ((xrefname.Text = findxref(colrows = csv.GetNextRow())) == "")
+            // selectxref falls back to matching headers by name. An empty file has no headers.
+            if ((xrefname.Text = findxref(colrows = csv.GetNextRow() ?? new string[0])) == "")
             {
                 mainform.msgi("Cannot find cross reference definition!\r\nUse manual mapping!");
             }
@@ -211,7 +211,7 @@ namespace ProjectMaster
                             localview.Items[k].SubItems[1].Text = colsp[1];
                             // Throws if the header is absent from the source list; the catch then
                             // adds it as unmapped.
-                            localview.Items[k].SubItems[2].Text = imhview.FindItemWithText(colsp[1]).Index.ToString();
+                            localview.Items[k].SubItems[2].Text = imhview.FindItemWithText(colsp[1], false, 0, false).Index.ToString();
                         }
                         catch
                         {
@@ -260,9 +260,9 @@ namespace ProjectMaster
                 int j=0;
                 foreach (string cs in colrows)
                 {
-                    // Skips empty header cells. Contains compares item references, so a fresh item
-                    // never matches.
-                    if (cs == null || cs.Length <= 0 || imhview.Items.Contains(new ListViewItem(cs))) continue;
+                    // Empty header cells are listed too, so that list indexes stay file column
+                    // indexes. Contains compares item references, so a fresh item never matches.
+                    if (cs == null || imhview.Items.Contains(new ListViewItem(cs))) continue;
                     cr = cs;
                     ListViewItem li = srcview.Items.Add(cr);
                     // Case-insensitive match against the upper-case field names; -1 means no field
@@ -321,10 +321,10 @@ namespace ProjectMaster
                                 // -1 ends the pairs, so any data row is copied through only its
                                 // mapped columns.
                                 if ((k = csourceform.import[sj]) < 0) break;
-                                else
+                                else if (k < crows.Length)
                                     vals[csourceform.local[sj]] = crows[k];
                             }
-                            // A short row throws IndexOutOfRange. The catch drops only that row.
+                            // A short row leaves its missing columns empty.
                             mainform.mrgform.fromview.Items.Add(new ListViewItem(vals));
                         }
                         catch
@@ -396,7 +396,7 @@ namespace ProjectMaster
             ListViewItem si = localview.SelectedItems[0];
             String ch;
             if ((ch = si.SubItems[1].Text) == "") return;
-            ListViewItem srcitem = imhview.FindItemWithText(ch, false, 0);
+            ListViewItem srcitem = imhview.FindItemWithText(ch, false, 0, false);
             if (srcitem == null) return;
             srcitem.SubItems[2].Text = "";
             srcitem.BackColor = Color.White;
@@ -446,10 +446,9 @@ namespace ProjectMaster
         private void csvheader_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Saves the file only when changes are pending, a name is set and the user agrees.
-            // Otherwise the first close runs the import or export exactly once.
+            // Then the first close runs the import or export exactly once.
             if (btnsave.Enabled && xrefname.Text != "" && mainform.msgqsbe(xrefname.Text) == DialogResult.Yes)
                 savexref(true);
-            else
             if (!done)
             {
                 btnsave.Enabled = false;
@@ -521,7 +520,7 @@ namespace ProjectMaster
                                 for (j = 0; j < lc; j++)
                                 {
                                     if ((i = csourceform.local[j]) < 0) break;
-                                    else vals[i] = colrows[csourceform.import[j]];
+                                    else if (csourceform.import[j] < colrows.Length) vals[i] = colrows[csourceform.import[j]];
                                 }
                             }
                             catch
@@ -556,7 +555,7 @@ namespace ProjectMaster
                                 for (j = 0; j < lc; j++)
                                 {
                                     if ((i = csourceform.import[j]) < 0) break;
-                                    else
+                                    else if (i < li.SubItems.Count)
                                        vals[csourceform.local[j]] = li.SubItems[i].Text;
                                 }
                                 try
@@ -621,7 +620,12 @@ namespace ProjectMaster
             if (xrefname.Text == "")
             {
                 if (colrows != null)
+                {
+                    // getcsv adds rows without clearing.
+                    localview.Items.Clear();
+                    imhview.Items.Clear();
                     getcsv();
+                }
             }
             else
             {

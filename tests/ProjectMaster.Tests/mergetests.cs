@@ -123,8 +123,10 @@ namespace ProjectMaster.Tests
             ui.click(mf, "btnsave_Click");
             mf.Dispose();
 
-            // export: the saved mapping turns the contacts into the file's columns again
+            // export: the saved mapping turns the contacts into the file's columns again, also
+            // into an empty file that is there already
             string outf = Path.Combine(ui.home, "out.csv");
+            File.WriteAllText(outf, "");
             ListView lv = new ListView();
             mainform.setcontactinfo(lv, a + "/_contacts", null);
             ui.dialog = f =>
@@ -160,6 +162,29 @@ namespace ProjectMaster.Tests
             Assert.Null(ui.error);
             Assert.False(File.Exists(ui.data("xref/book.xref")));
             Assert.Equal(2, mf.fromview.Items.Count);
+            mf.Dispose();
+
+            // an empty header cell keeps the columns in place, a short row keeps its values, and
+            // a mapping saved on closing still imports
+            csv = Path.Combine(ui.home, "two.csv");
+            File.WriteAllText(csv, ",First Name,Last Name,Remark\r\n1,Ann,Lee,note\r\n2,Bob\r\n");
+            mf = open("Contacts");
+            ui.get<TabControl>(mf, "tabControl1").SelectedIndex = 1;
+            ui.dialog = f =>
+            {
+                csvheader ch = (csvheader)f;
+                // Enter in the empty name box matches the headers again, once
+                ui.call(ch, "xrefname_KeyPress", ch, new KeyPressEventArgs('\r'));
+                Assert.Equal(4, ch.localview.Items.Count);
+                drop(ch.localview, ch.localview.Items[3], ch.imhview, 23);
+                ui.get<ComboBox>(ch, "xrefname").Text = "two";
+                ch.Close();
+            };
+            ui.get<TextBox>(mf, "fromfile").Text = csv;
+            Assert.Null(ui.error);
+            Assert.True(File.Exists(ui.data("xref/two.xref")));
+            Assert.Equal(new[] { "Ann Lee", "Bob" }, mf.fromview.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal("note", mf.fromview.Items[0].SubItems[23].Text);
         }
     }
 }
