@@ -17,6 +17,7 @@ namespace ProjectMaster
         private mainform.ProjectInfo top;
         private mainform.ProjectInfo fromp;
         private string topath;
+        private string toname = "";
         private csvheader chform;
         public Label btnsave;
         private Label btndelete;
@@ -98,9 +99,8 @@ namespace ProjectMaster
             // A copy of the rows is walked, since moved rows leave fromview.
             foreach (ListViewItem i in new System.Collections.ArrayList(fromview.Items))
             {
-                // FindItemWithText matches by prefix, so a source name that starts a longer target
-                // name also counts as present and is skipped.
-                if ((toview.Items.Count<=0)||(toview.FindItemWithText(i.Text,false,0)==null))
+                // Only a target with the same name counts as present, so its row is skipped.
+                if ((toview.Items.Count<=0)||(toview.FindItemWithText(i.Text,false,0,false)==null))
                 {
                     // The item must leave fromview before being added, because a ListViewItem can
                     // belong to only one ListView at a time.
@@ -154,7 +154,7 @@ namespace ProjectMaster
                 i = 1;
                 // A target row with a different column count is not compared. It goes straight to
                 // the conflict handling below.
-                if ((toview.Items.Count>0)&&((tempi=toview.FindItemWithText(curitem.Text.TrimEnd(), false, 0))!=null)&&(curitem.SubItems.Count==tempi.SubItems.Count))
+                if ((toview.Items.Count>0)&&((tempi=toview.FindItemWithText(curitem.Text.TrimEnd(), false, 0, false))!=null)&&(curitem.SubItems.Count==tempi.SubItems.Count))
                 {
                     rr=true;
                     for (;i<curitem.SubItems.Count;i++)
@@ -215,9 +215,9 @@ namespace ProjectMaster
                                 pto = curitem;
                             }
                             HasChanges = true;
-                            // Only non-empty fields are copied, so a blank value never clears an
-                            // existing one.
-                            for (int j = i; j < curitem.SubItems.Count; j++) if (pfrom.SubItems[j].Text!="") pto.SubItems[j].Text = pfrom.SubItems[j].Text;
+                            // Only non-empty fields that both rows have are copied, so a blank value
+                            // never clears an existing one.
+                            for (int j = i; j < curitem.SubItems.Count && j < tempi.SubItems.Count; j++) if (pfrom.SubItems[j].Text!="") pto.SubItems[j].Text = pfrom.SubItems[j].Text;
                         }
 
                         // HasChanges is never reset in this form, so after the first accepted
@@ -418,6 +418,8 @@ namespace ProjectMaster
             string fn;
             ListViewItem i;
             string t;
+            // With no type chosen there is nothing to save.
+            if (type.Text == "") return;
             // top must be resolved to checkt dir existance
             if (toproj.Text == "" || toproj.Text == "My")
             {
@@ -454,8 +456,8 @@ namespace ProjectMaster
                         i = (ListViewItem)o;
                         t = content;
                         // Writes aliases as name:contacts, one per line. Only columns 0 and 1 are
-                        // saved.
-                        content = t + i.Text + ":" + i.SubItems[1].Text + Environment.NewLine;
+                        // saved; a row from a line without a colon has no contacts.
+                        content = t + i.Text + ":" + (i.SubItems.Count > 1 ? i.SubItems[1].Text : "") + Environment.NewLine;
                     }
                     mainform.savefile(fn, content);
                     mainform.aliases = mainform.getfields(fn, false);
@@ -571,6 +573,7 @@ namespace ProjectMaster
                     }
                 }
             settoview(resetfrom);
+            toname = toproj.Text;
         }
 
         private void settoview()
@@ -680,6 +683,12 @@ namespace ProjectMaster
 
         private void toproj_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Pending rows belong to the target shown so far (toname), so they are saved there,
+            // with the box showing that name, before dotoenv switches; a No drops them.
+            string nt = toproj.Text;
+            toproj.SelectedIndexChanged -= toproj_SelectedIndexChanged;
+            if (btnsave.Enabled && type.Text != "") { toproj.Text = toname; saveinfo(); toproj.Text = nt; btnsave.Enabled = false; }
+            toproj.SelectedIndexChanged += toproj_SelectedIndexChanged;
             dotoenv();
         }
 
@@ -687,7 +696,7 @@ namespace ProjectMaster
         {
             // Only contacts can come from an external file, so other types are held on the Local
             // tab.
-            if (type.Text[0] != 'C' && tabControl1.SelectedIndex == 1) tabControl1.SelectedIndex = 0;
+            if ((type.Text == "" || type.Text[0] != 'C') && tabControl1.SelectedIndex == 1) tabControl1.SelectedIndex = 0;
         }
 
         protected override void Dispose(bool disposing)

@@ -206,8 +206,9 @@ namespace ProjectMaster
                 toact="";
             }
             ListViewItem ti=toview.Items.Add(toact);
-            // Gray rows are settled automatically and saveinfo skips them. Only rows where both
-            // sides are non-empty and differ stay white, with a blank merged cell.
+            // Gray rows are settled automatically; saveinfo writes only those that take the other
+            // value for an empty project field. Only rows where both sides are non-empty and
+            // differ stay white, with a blank merged cell.
             if(fmact=="" || fmact==toact)
             {
                 account.Items.Add(toact);
@@ -251,7 +252,7 @@ namespace ProjectMaster
         {
             for(int i=0;i < account.Items.Count;i++)
             {
-                if(fromview.Items[i].BackColor==Color.LightGray) continue;
+                if(fromview.Items[i].BackColor==Color.LightGray && account.Items[i].Text==toview.Items[i].Text) continue;
                 int fld=i==0 ? 0 : i+3;
                 string repl;
                 // A selected Other cell wins over a selected project cell. With neither selected,

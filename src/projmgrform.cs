@@ -152,6 +152,8 @@ namespace ProjectMaster {
             if (btnusave.Enabled  && 
                 mainform.msgqsbe("Permission") == DialogResult.Yes)
                     saveperm();
+            // Either way the new project starts with nothing to save.
+            btnusave.Enabled = false;
 
             contacts.Items.Clear();
             permview.Items.Clear();
@@ -240,7 +242,7 @@ namespace ProjectMaster {
                 saveinfo(cimview, "_import");
             else
             if (btnsave.Enabled && mainform.msgqsbe("Copy from Other") == DialogResult.Yes)
-                File.Copy(fromfile.Text, mainform.datapath + "\\_import");
+                File.Copy(fromfile.Text, mainform.datapath + "\\_import", true);
 
             if (btnesave.Enabled && mainform.msgqsbe("Exports") == DialogResult.Yes)
                 saveinfo(exprojview, "_export");
@@ -256,7 +258,7 @@ namespace ProjectMaster {
             // Avoiding repetition
             foreach (ListViewItem lvi in from.SelectedItems) {
                 // A project whose name is already in the target list is not added again.
-                if(to.Items.Count <= 0 || to.FindItemWithText(lvi.Text) == null) {
+                if(to.Items.Count <= 0 || to.FindItemWithText(lvi.Text, false, 0, false) == null) {
                     // The clone carries the zero-width path and permission columns along with the
                     // visible name, and saveinfo writes them to _import.
                     to.Items.Add(lvi.Clone() as ListViewItem);
@@ -320,7 +322,10 @@ namespace ProjectMaster {
             // starts a new search.
             al.Clear();
             DirectoryInfo di = new DirectoryInfo(projsvr.SelectedItem.ToString());
-            DirectoryInfo[] tdis = di.GetDirectories();
+            DirectoryInfo[] tdis;
+            // A drive without media or a folder that cannot be read is reported and not searched.
+            try { tdis = di.GetDirectories(); }
+            catch (Exception ex) { mainform.msge(ex.Message); return; }
             // Top-level system folders are skipped to keep the depth search short.
             foreach (DirectoryInfo tdi in tdis)
                 if (tdi.Name != "Windows" && tdi.Name != "Program Files" && 
@@ -345,7 +350,7 @@ namespace ProjectMaster {
             if (fbdsvr.ShowDialog() == DialogResult.OK) {
                 if ((newpath = validpath()) != "") {
                     lvi.SubItems[0].Text = newpath.Substring     (newpath.LastIndexOfAny
-                        (new char[] { '\\', '/' }));
+                        (new char[] { '\\', '/' }) + 1);
                     lvi.SubItems[1].Text = newpath;
                     lvi.SubItems[2].Text = mainform.getpermission(newpath);
 

@@ -36,7 +36,7 @@ namespace ProjectMaster.Tests
             string b = ui.project("Beta", "Owner", "0:Build,,,,,,,,,,,2026-02-01,2026-02-20,Phase");
             File.WriteAllText(a + "/_aliases", "team:a@b.org");
             File.WriteAllText(b + "/_aliases", "team:x@y.org\r\nboss:e@f.org");
-            File.WriteAllText(a + "/_contacts", hdr + contact("Ann", "ann", "ann@a.org"));
+            File.WriteAllText(a + "/_contacts", hdr + contact("Ann", "", "ann@a.org"));
             File.WriteAllText(b + "/_contacts", hdr + contact("Ann", "ann", "ann@b.org") + contact("Bob", "bob", "bob@b.org"));
             File.WriteAllText(ui.data("_current"), "local_Alpha");
             ui.start();
@@ -55,8 +55,29 @@ namespace ProjectMaster.Tests
             mf.fromview.Items[0].Selected = true;
             ui.click(mf, "up_Click");
             Assert.Equal("x@y.org", mf.toview.Items[0].SubItems[1].Text);
-            ui.click(mf, "btnsave_Click");
+            // choosing another target first saves the merged rows into the one they were merged into
+            mf.toproj.SelectedItem = "local_Beta";
             Assert.Equal("team:x@y.org\r\nboss:e@f.org\r\n".Replace("\r\n", Environment.NewLine), File.ReadAllText(a + "/_aliases"));
+            Assert.Equal(2, mf.toview.Items.Count);
+            mf.Dispose();
+
+            // a name that starts another is a name of its own; a clash with a shorter row keeps that
+            // row, and an alias without a colon is saved
+            File.WriteAllText(a + "/_aliases", "boss\r\nteam:a@b.org");
+            File.WriteAllText(b + "/_aliases", "tea:t@y.org\r\nboss:e@f.org");
+            mf = open("Aliases");
+            mf.fromproj.Text = "local_Beta";
+            foreach (ListViewItem i in mf.fromview.Items) i.Selected = true;
+            ui.click(mf, "up_Click");
+            ui.click(mf, "btnsave_Click");
+            Assert.Equal("boss:\r\nteam:a@b.org\r\ntea:t@y.org\r\n".Replace("\r\n", Environment.NewLine), File.ReadAllText(a + "/_aliases"));
+            mf.Dispose();
+            // with no type chosen the External tab is not taken
+            mf = open("");
+            TabControl tabs = ui.get<TabControl>(mf, "tabControl1");
+            tabs.SelectedIndex = 1;
+            Assert.Equal(0, tabs.SelectedIndex);
+            mf.Dispose();
 
             // contacts: a clash opens the field-by-field form, where the other side's mail is chosen
             mf = open("Contacts");
@@ -73,6 +94,8 @@ namespace ProjectMaster.Tests
             mf.fromview.Items[0].Selected = true;
             ui.click(mf, "up_Click");
             Assert.Equal("ann@b.org", mf.toview.Items[0].SubItems[5].Text);
+            // a field the project left empty takes the other side's value
+            Assert.Equal("ann", mf.toview.Items[0].SubItems[4].Text);
             ui.click(mf, "btnsave_Click");
             CsvStream cs = new CsvStream();
             cs.setstream(new StringReader(File.ReadAllText(a + "/_contacts")));

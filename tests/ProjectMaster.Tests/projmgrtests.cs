@@ -41,6 +41,11 @@ namespace ProjectMaster.Tests
             ui.click(m, "titmimexport_Click");
             projmgrform f = mainform.pmform;
             ComboBox svr = ui.get<ComboBox>(f, "projsvr");
+            // a place that cannot be read is reported
+            string said = ui.messages;
+            svr.Items.Add(Path.Combine(root, "none"));
+            svr.SelectedIndex = svr.Items.Count - 1;
+            Assert.NotEqual(said, ui.messages);
             svr.Items.Add(root);
             svr.SelectedItem = root;
             Assert.Equal(new[] { "P0", "P1" }, texts(f.fromview, 0).OrderBy(n => n));
@@ -95,6 +100,7 @@ namespace ProjectMaster.Tests
             ui.fresh();
             string a = ui.project("Alpha", "Owner", "0:Design,,,,,,,,,,,2026-01-01,2026-01-20,Phase");
             ui.project("Beta", "Owner", "0:Build,,,,,,,,,,,2026-01-01,2026-01-20,Phase");
+            ui.project("Be", "Owner", "0:Build,,,,,,,,,,,2026-01-01,2026-01-20,Phase");
             File.WriteAllText(a + "/_contacts", "\"Name\",\"First Name\",\"Middle Name\",\"Last Name\",\"Account Name\"\r\n"
                 + "\"Ann Lee\",\"Ann\",\"\",\"Lee\",\"ann\"\r\n\"Bob\",\"Bob\",\"\",\"\",\"\"\r\n");
             mainform m = ui.start();
@@ -102,11 +108,16 @@ namespace ProjectMaster.Tests
             f.Show();
             TabControl tab = ui.get<TabControl>(f, "tab");
             tab.SelectedIndex = 3;
-            Assert.Equal(new[] { "Alpha", "Beta" }, texts(f.efromview, 0).OrderBy(n => n));
-            f.efromview.Items.Cast<ListViewItem>().First(i => i.Text == "Beta").Selected = true;
-            ui.click(f, "btneto_Click");
+            Assert.Equal(new[] { "Alpha", "Be", "Beta" }, texts(f.efromview, 0).OrderBy(n => n));
+            // Be, the start of Beta's name, is a project of its own
+            foreach (string n in new[] { "Beta", "Be" })
+            {
+                f.efromview.SelectedItems.Clear();
+                f.efromview.Items.Cast<ListViewItem>().First(i => i.Text == n).Selected = true;
+                ui.click(f, "btneto_Click");
+            }
             ui.click(f, "btnesave_Click");
-            Assert.Equal("Beta", File.ReadAllText(ui.data("_export")));
+            Assert.Equal(new[] { "Beta", "Be" }, File.ReadAllLines(ui.data("_export")));
             // Read for Ann (her account), Read / Write for Bob (his name), then Bob removed again
             tab.SelectedIndex = 4;
             ui.get<ComboBox>(f, "projname").SelectedItem = "Alpha";
