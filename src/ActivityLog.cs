@@ -610,10 +610,10 @@ namespace ProjectMaster
 			DateTime dt = DateTime.Now;
 			string dtf = string.Format("{0:yyyy-MM-dd HH:mm:ss}", dt);
 			try {
-				// Line format is level, tab, timestamp, tab, message; checklog, findentry and
-				// addlog split on these tabs.
 				// The reader may have left the shared stream mid-file, so writes go to its end.
 				logsw[idx].BaseStream.Seek(0, SeekOrigin.End);
+				// Line format is level, tab, timestamp, tab, message; checklog, findentry and
+				// addlog split on these tabs.
 				logsw[idx].WriteLine(level + "\t" + dtf + "\t" + msg);
 				logsw[idx].Flush();
 			} catch { }

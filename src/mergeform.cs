@@ -676,19 +676,24 @@ namespace ProjectMaster
         private void dotoenv()
         {
             if (type.Text == "") return;
-            // Pending changes are saved to the old target before the view switches to the new one.
-            if (btnsave.Enabled) saveinfo();
+            // Pending changes are saved to the old target (toname, as settoenv last set it) before
+            // the view switches to the new one. The box shows that name meanwhile, without raising
+            // its change event; a No drops them.
+            if (btnsave.Enabled)
+            {
+                string nt = toproj.Text;
+                toproj.SelectedIndexChanged -= toproj_SelectedIndexChanged;
+                toproj.Text = toname;
+                saveinfo();
+                toproj.Text = nt;
+                toproj.SelectedIndexChanged += toproj_SelectedIndexChanged;
+                btnsave.Enabled = false;
+            }
             settoenv(toproj.Text, false);
         }
 
         private void toproj_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Pending rows belong to the target shown so far (toname), so they are saved there,
-            // with the box showing that name, before dotoenv switches; a No drops them.
-            string nt = toproj.Text;
-            toproj.SelectedIndexChanged -= toproj_SelectedIndexChanged;
-            if (btnsave.Enabled && type.Text != "") { toproj.Text = toname; saveinfo(); toproj.Text = nt; btnsave.Enabled = false; }
-            toproj.SelectedIndexChanged += toproj_SelectedIndexChanged;
             dotoenv();
         }
 

@@ -210,10 +210,10 @@ namespace ProjectMaster {
             this.idxs[0] = j;
             this.niform = new noteitemform(this, (string[])this.sals[this.sidx]);
             this.niform.ShowDialog();
-            // An empty edit leaves the note unchanged. Otherwise the note is updated, Save is
-            // enabled and the view is rebuilt.
-            if (this.ssubitem.Text != "" && this.ssubitem.Text.CompareTo(((string[])this.sals[this.sidx])[1]) != 0) {
-                sal = (string[])this.sals[this.sidx];
+            // An empty or unchanged edit leaves the note unchanged. Otherwise the note is updated,
+            // Save is enabled and the view is rebuilt.
+            sal = (string[])this.sals[this.sidx];
+            if (this.ssubitem.Text != "" && this.ssubitem.Text.CompareTo(sal[1]) != 0) {
                 sal[1] = this.ssubitem.Text;
                 this.sals[this.sidx] = (object)sal;
                 this.btnsave.Enabled = true;
